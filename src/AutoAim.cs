@@ -1,0 +1,101 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class AutoAim : MonoBehaviour
+{
+	public Transform target;
+
+	public Transform target_look;
+
+	public int distance;
+
+	public float height;
+
+	public float heightDamping;
+
+	public float rotationDamping;
+
+	public Ball ballObj;
+
+	private bool lookLock;
+
+	public AutoAim()
+	{
+		distance = 40;
+		height = 5f;
+		heightDamping = 0.5f;
+	}
+
+	/// <summary>
+	/// Start overrides the constructor's distance of 40 with 15.
+	/// </summary>
+	public virtual void Start()
+	{
+		distance = 15;
+	}
+
+	public virtual void Update()
+	{
+		if (Time.timeScale != 0)
+		{
+			if (target == null && GameObject.FindWithTag("ball") != null)
+			{
+				target = GameObject.FindWithTag("ball").transform;
+			}
+			if (target_look == null && GameObject.FindWithTag("ref") != null)
+			{
+				target_look = GameObject.FindWithTag("ref").transform;
+			}
+			// This runs whenever a ball exists, so the cached Ball is refreshed every frame; with
+			// no ball and a null ballObj the lookup itself fails.
+			if (GameObject.FindWithTag("ball") != null || ballObj == null)
+			{
+				ballObj = (Ball)GameObject.FindWithTag("ball").GetComponent(typeof(Ball));
+			}
+		}
+	}
+
+	public virtual void LateUpdate()
+	{
+		if (Time.timeScale != 0)
+		{
+			if (!target)
+			{
+				return;
+			}
+			float y = target.eulerAngles.y;
+			float num = target.position.y + height;
+			float y2 = transform.eulerAngles.y;
+			float num2 = transform.position.y;
+			// Only yaw is damped; height uses a fixed rate of 1.7 per second instead of
+			// heightDamping.
+			y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
+			num2 = Mathf.Lerp(num2, num, 1.7f * Time.deltaTime);
+			Quaternion quaternion = Quaternion.Euler(0f, y2, 0f);
+			// The camera sits distance units behind the target along the damped yaw, then only its
+			// height is replaced by the smoothed value.
+			transform.position = target.position;
+			transform.position -= quaternion * Vector3.forward * distance;
+			float num3 = num2;
+			Vector3 vector = transform.position;
+			vector.y = num3;
+			transform.position = vector;
+			// While no shot is in flight the camera looks at target_look; during a shot it follows
+			// the ball.
+			if (!ballObj.betShot)
+			{
+				transform.LookAt(target_look);
+			}
+			else if (ballObj.betShot && GameObject.FindWithTag("ball") != null)
+			{
+				transform.LookAt(GameObject.FindWithTag("ball").transform);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
