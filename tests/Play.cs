@@ -86,6 +86,45 @@ public static class Play
         Host.Release();
     }
 
+    // The hold that charges the bar to the top: course 2's bar moves half as fast.
+    public static float Full { get { return PlayerPrefs.GetInt("env") == 2 ? 1.76f : 0.88f; } }
+
+    // Waits for the HUD that comes back once the shot has been played out.
+    public static void Settle()
+    {
+        Host.Wait(1);
+        Assert.True(WaitFor(() => Shown("hitBtn"), 40), "play did not come back after the shot");
+    }
+
+    // Opens the club panel, picks a family and a distance, and closes it again.
+    public static void Club(string family, string distance)
+    {
+        // The back buttons take a tap again 0.25 s of game time after the last one.
+        Host.Wait(0.3f);
+        Assert.True(WaitFor(() => Shown("hitBtn"), 30));
+        Click(Host.Drawn.Last(d => d.Name != null && d.Name.StartsWith("stickBtn")).Name);
+        Click(family);
+        Click(distance);
+        Click("backBtn");
+        Host.Wait(0.3f);
+        Click("backBtn");
+    }
+
+    // A full wood shot to putting range, then a full putt into the cup; waits for the scorecard.
+    public static void HoleOut()
+    {
+        Club("woodClub", "YD228");
+        Shot(Full);
+        Settle();
+        Club("putter", "YD13");
+        Shot(Full);
+        Assert.True(WaitFor(() => Shown("scoreCard"), 20), "the ball was not holed");
+    }
+
+    public static GameController GC { get { return Find<GameController>("GC"); } }
+
+    public static GameController2 GC2 { get { return Find<GameController2>("GC"); } }
+
     public static T Find<T>(string tag) where T : Component
     {
         return GameObject.FindWithTag(tag).GetComponent<T>();
