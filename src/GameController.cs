@@ -737,9 +737,9 @@ public class GameController : MonoBehaviour
 			{
 				indi.transform.GetChild(0).GetComponent<Renderer>().enabled = true;
 			}
-			// Unlike the water branch, out-of-bounds clears its own flag right away. This keeps
-			// the retry from being scheduled again on the next frame.
-			if (ballObj.outBound)
+			// As in the water branch, goodToGo keeps the retry from being scheduled again on the
+			// next frame; Reset clears outBound after the replay, so its picture shows meanwhile.
+			if (ballObj.outBound && goodToGo)
 			{
 				if (shot >= parOH[hole - 1] + 2)
 				{
@@ -754,7 +754,7 @@ public class GameController : MonoBehaviour
 					oResetBool = false;
 					StartCoroutine(activatePCam());
 					resetBool = true;
-					ballObj.outBound = false;
+					goodToGo = false;
 				}
 			}
 			// Keeps the golfer at the ball's height while the ball is at rest, so slopes do not

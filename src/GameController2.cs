@@ -648,7 +648,7 @@ public class GameController2 : MonoBehaviour
                 indi.transform.GetChild(0).GetComponent<Renderer>().enabled = true;
             }
 
-            if (ballObj.outBound)
+            if (ballObj.outBound && goodToGo)
             {
                 if (shot >= parOH[hole - 1] + 2)
                 {
@@ -663,9 +663,9 @@ public class GameController2 : MonoBehaviour
                     oResetBool = false;
                     StartCoroutine(activatePCam());
                     resetBool = true;
-                    // outBound is cleared here so the coroutine starts once, but Reset still sees
-                    // resetBool and takes the replay path from lastPos.
-                    ballObj.outBound = false;
+                    // goodToGo keeps the coroutine to one start; Reset sees resetBool, takes the
+                    // replay path from lastPos and clears outBound, so its picture shows meanwhile.
+                    goodToGo = false;
                 }
             }
 
