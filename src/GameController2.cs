@@ -1572,6 +1572,7 @@ public class GameController2 : MonoBehaviour
                 {
                     PlayerPrefs.SetInt("env", 2);
                     PlayerPrefs.SetInt("menuLaunch", 0);
+                    PlayerPrefs.SetInt("stage", 0);
 
                     Application.LoadLevel("GamePlay2");
                     Time.timeScale = 1;

@@ -68,11 +68,9 @@ namespace UnityEngine
         public static void Reset()
         {
             scenes.Clear();
-            objects = new List<GameObject>();
+            Unload();
             routines = new List<Routine>();
             destroyQueue.Clear();
-            awoken.Clear();
-            started.Clear();
             pendingLoad = null;
             SceneName = null;
             HasQuit = false;
@@ -110,16 +108,21 @@ namespace UnityEngine
             pendingLoad = name;
         }
 
-        public static void Load(string name)
+        static void Unload()
         {
             foreach (GameObject g in objects)
             {
                 MarkDestroyed(g);
             }
             objects = new List<GameObject>();
-            routines.RemoveAll(r => r.Owner.destroyed);
             awoken.Clear();
             started.Clear();
+        }
+
+        public static void Load(string name)
+        {
+            Unload();
+            routines.RemoveAll(r => r.Owner.destroyed);
             SceneName = name;
             scenes[name]();
         }
