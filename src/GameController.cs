@@ -901,9 +901,6 @@ public class GameController : MonoBehaviour
 			// inside, so this fires once per shot.
 			if (!indiStat && oResetBool && (UnityEngine.Object)ballObj != (UnityEngine.Object)null && !ballObj.betShot && resetPlayer && !((double)tempObj.GetComponent<Rigidbody>().velocity.magnitude >= 1.0) && !ballObj.isWet && !ROTrig2 && !ROTrig && !isRO)
 			{
-				// Adds 3 points per world unit of the last shot, truncated to an int. A 40-unit
-				// shot adds 120.
-				score = (int)((float)score + shotLength * 3f);
 				Debug.Log("Function Calling");
 				resetPlayer = false;
 				barH = 770f;
@@ -1753,9 +1750,10 @@ public class GameController : MonoBehaviour
 					money += 50;
 				}
 				// Shot length is measured only from the second counted shot on, as the
-				// straight-line distance from where the ball was hit to where it lies. Update
-				// turns it into score.
+				// straight-line distance from where the ball was hit to where it lies. It adds 3
+				// points per world unit, truncated to an int: a 40-unit shot adds 120.
 				shotLength = Vector3.Distance(ballObj.lastPos, ballObj.transform.position);
+				score = (int)((float)score + shotLength * 3f);
 				Debug.Log(RuntimeServices.op_Addition("Distance: ", shotLength));
 			}
 			Debug.Log(" No water");

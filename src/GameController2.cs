@@ -833,9 +833,6 @@ public class GameController2 : MonoBehaviour
                             {
                                 if(!ROTrig2 && !ROTrig && !isRO)
                                 { 
-                                // The hole score grows by three times the distance of the last
-                                // shot, as measured in Reset.
-                                score += (int)(shotLength*3);
                                 Debug.Log("Function Calling");
                                 resetPlayer = false;
                                 barH = 770;
@@ -1680,6 +1677,8 @@ public class GameController2 : MonoBehaviour
             {
                 if(!ballObj.badShot) money += 50;
                 shotLength = Vector3.Distance(ballObj.lastPos, ballObj.transform.position);
+                // The hole score grows by three times the distance of the shot.
+                score += (int)(shotLength*3);
                 Debug.Log("Distance: "+ shotLength);
             }
 

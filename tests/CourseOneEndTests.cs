@@ -85,7 +85,9 @@ public class CourseOneEndTests
         Assert.True(Play.Logged("audio PlayOneShot clap"));
         // Two strokes on a par 3: a birdie.
         Assert.True(Play.Shown("birdTexture"));
+        // The score holds 3 x the length of the drive (the putt that holes out is not measured).
         int score = (int)GameController.scorePR[0];
+        Assert.InRange(score, 3 * 140, 3 * 170);
         Assert.Equal(score, PlayerPrefs.GetInt("totalScore"));
         Assert.True(Play.WaitFor(() => Play.Shown("scoreCard"), 8));
         Assert.Equal(0, Time.timeScale);

@@ -186,11 +186,6 @@ public class CourseOneTests
         Assert.Equal(spot.x, player.x, 2);
         Assert.Equal(spot.z, player.z, 2);
         Near(Position("indicPos"), Position("PPP"));
-        // The score takes 3 x a shot's length when the next shot has been played out.
-        Assert.Equal("0", Play.Text("scoreText"));
-        Play.Shot(0.5f);
-        Play.Settle();
-        Assert.Equal("3", Play.Text("shotText"));
         Assert.Equal(((int)(first * 3)).ToString(), Play.Text("scoreText"));
     }
 
