@@ -7,13 +7,11 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None,
         Escape,
     }
 
     public enum TextAnchor
     {
-        UpperLeft,
         MiddleCenter,
     }
 

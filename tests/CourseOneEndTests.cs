@@ -75,11 +75,7 @@ public class CourseOneEndTests
     public void Holing_out_shows_the_banner_and_the_scorecard_and_a_tap_goes_to_the_next_hole()
     {
         Play.Course(1);
-        Play.Club("woodClub", "YD228");
-        Play.Shot(Play.Full);
-        Play.Settle();
-        Play.Club("putter", "YD13");
-        Play.Shot(Play.Full);
+        Play.DriveAndPutt();
         Assert.True(Play.WaitFor(() => Play.Logged("Hole!!"), 10));
         Host.Frame();
         Assert.True(Play.Logged("audio PlayOneShot clap"));
@@ -115,11 +111,7 @@ public class CourseOneEndTests
         // Hole 2, par 2: a drowning first, so three strokes, one over par.
         Play.Shot(0.1f);
         Play.Settle();
-        Play.Club("woodClub", "YD228");
-        Play.Shot(Play.Full);
-        Play.Settle();
-        Play.Club("putter", "YD13");
-        Play.Shot(Play.Full);
+        Play.DriveAndPutt();
         Assert.True(Play.WaitFor(() => Play.Shown("dblBoogiTexture"), 10));
         Assert.True(Play.WaitFor(() => Play.Shown("scoreCard"), 10));
         float second = GameController.scorePR[1];

@@ -110,14 +110,20 @@ public static class Play
         Click("backBtn");
     }
 
-    // A full wood shot to putting range, then a full putt into the cup; waits for the scorecard.
-    public static void HoleOut()
+    // A full wood shot to putting range, then a full putt towards the cup.
+    public static void DriveAndPutt()
     {
         Club("woodClub", "YD228");
         Shot(Full);
         Settle();
         Club("putter", "YD13");
         Shot(Full);
+    }
+
+    // Holes out and waits for the scorecard.
+    public static void HoleOut()
+    {
+        DriveAndPutt();
         Assert.True(WaitFor(() => Shown("scoreCard"), 20), "the ball was not holed");
     }
 
