@@ -5,6 +5,7 @@ using Xunit;
 public class CourseTwoTests
 {
     static readonly int[] Pars = { 4, 2, 3, 3, 2, 4, 3, 4, 4 };
+    static readonly string[] Banners = { "parTexture", "birdTexture", "eagleTexture" };
 
     [Fact]
     public void Nine_stages_each_start_at_their_tee_and_par_then_the_end_screen_restarts_at_hole_one()
@@ -19,7 +20,10 @@ public class CourseTwoTests
             Assert.Equal(tee.z, Play.Ball.transform.position.z, 2);
             Assert.Equal(new[] { stage }, ActiveFlags());
             Assert.Same(Play.Ball.transform, SmoothFollow.target);
-            Play.HoleOut();
+            Play.DriveAndPutt();
+            // Two strokes: an eagle on a par 4, a birdie on a par 3, par on a par 2.
+            Assert.True(Play.WaitFor(() => Play.Shown(Banners[Pars[stage - 1] - 2]), 10));
+            Assert.True(Play.WaitFor(() => Play.Shown("scoreCard"), 10));
             Assert.Equal(stage, Host.Drawn.FindAll(d => d.Name == "scoreText2" && d.Rect.x == 387).Count);
             Assert.Equal(Pars[stage - 1].ToString(), Host.Drawn.FindLast(d => d.Name == "scoreText2" && d.Rect.x == 387).Text);
             Play.Click("scoreCard");
@@ -47,9 +51,14 @@ public class CourseTwoTests
     }
 
     [Fact]
-    public void A_hole_plays_with_hazards_and_is_lost_by_a_shot_settling_at_par_plus_two()
+    public void A_hole_pauses_plays_hazards_and_is_lost_by_a_shot_settling_at_par_plus_two()
     {
         Play.Course(2);
+        Host.Key(KeyCode.Escape);
+        Assert.True(Play.Shown("pauseBG"));
+        Play.Click("restartBtn");
+        Assert.Equal("GamePlay2", Host.SceneName);
+        Assert.True(Play.WaitFor(() => Play.Shown("hitBtn"), 15));
         Play.Shot(0.1f);
         Assert.True(Play.WaitFor(() => Play.Ball.isWet, 5));
         Assert.Equal(1, GameController2.drCount[0]);
@@ -67,11 +76,6 @@ public class CourseTwoTests
         Play.Shot(0.1f);
         Assert.True(Play.WaitFor(() => Play.Shown("GOBG"), 20));
         Assert.Equal(0, Time.timeScale);
-        Play.Click("restartBtn");
-        Assert.Equal("GamePlay2", Host.SceneName);
-        Assert.True(Play.WaitFor(() => Play.Shown("hitBtn"), 15));
-        Host.Key(KeyCode.Escape);
-        Assert.True(Play.Shown("pauseBG"));
         Play.Click("menuBtn");
         Assert.Equal("Menu", Host.SceneName);
     }
