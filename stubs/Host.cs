@@ -25,7 +25,7 @@ namespace UnityEngine
 
     public static class Host
     {
-        public const float FrameTime = 1f / 60;
+        internal const float FrameTime = 1f / 60;
         const float Step = 0.02f;
 
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();

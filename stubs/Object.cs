@@ -122,7 +122,7 @@ namespace UnityEngine
             Host.objects.Add(this);
         }
 
-        public bool activeInHierarchy
+        internal bool activeInHierarchy
         {
             get { return activeSelf && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy); }
         }
