@@ -1515,6 +1515,7 @@ public class GameController : MonoBehaviour
 			if (GUI.Button(new Rect(827f, 360f, 99f, 94f), string.Empty, menuBtn))
 			{
 				Application.LoadLevel("Menu");
+				Time.timeScale = 1f;
 			}
 			if (GUI.Button(new Rect(949f, 360f, 99f, 94f), string.Empty, restartBtn))
 			{

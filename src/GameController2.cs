@@ -1463,6 +1463,7 @@ public class GameController2 : MonoBehaviour
             if (GUI.Button(new Rect(827, 360, 99, 94), string.Empty, menuBtn))
             {
                 Application.LoadLevel("Menu");
+                Time.timeScale = 1;
             }
 
             if (GUI.Button(new Rect(949, 360, 99, 94), string.Empty, restartBtn))

@@ -48,9 +48,28 @@ public class CourseOneEndTests
     }
 
     [Fact]
-    public void A_hazard_at_par_plus_two_loses_the_hole_and_restart_plays_it_again()
+    public void A_hazard_at_par_plus_two_loses_the_hole_and_restart_or_menu_plays_it_again()
     {
         Play.Course(1);
+        Lose();
+        Assert.True(Play.Logged("ads: showVideoAd"));
+        Assert.True(Play.Logged("audio PlayOneShot lose"));
+        Play.Click("restartBtn");
+        Assert.Equal("GamePlay", Host.SceneName);
+        Assert.True(Play.WaitFor(() => Play.Shown("hitBtn"), 15));
+        Assert.Equal("1", Play.Text("holeText"));
+        Assert.Equal("1", Play.Text("shotText"));
+        Lose();
+        Play.Click("menuBtn");
+        Assert.Equal("Menu", Host.SceneName);
+        Assert.Equal(1, Time.timeScale);
+        Play.Choose(1);
+        Assert.Equal("1", Play.Text("shotText"));
+    }
+
+    // Five weak shots into the pond: the fifth, at par + 2, loses the hole.
+    static void Lose()
+    {
         for (int shot = 1; shot <= 4; shot++)
         {
             Play.Shot(0.1f);
@@ -62,13 +81,6 @@ public class CourseOneEndTests
         Assert.False(Play.GC.isGO);
         Assert.True(Play.WaitFor(() => Play.Shown("GOBG"), 6));
         Assert.Equal(0, Time.timeScale);
-        Assert.True(Play.Logged("ads: showVideoAd"));
-        Assert.True(Play.Logged("audio PlayOneShot lose"));
-        Play.Click("restartBtn");
-        Assert.Equal("GamePlay", Host.SceneName);
-        Assert.True(Play.WaitFor(() => Play.Shown("hitBtn"), 15));
-        Assert.Equal("1", Play.Text("holeText"));
-        Assert.Equal("1", Play.Text("shotText"));
     }
 
     [Fact]

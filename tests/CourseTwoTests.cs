@@ -78,6 +78,9 @@ public class CourseTwoTests
         Assert.Equal(0, Time.timeScale);
         Play.Click("menuBtn");
         Assert.Equal("Menu", Host.SceneName);
+        Assert.Equal(1, Time.timeScale);
+        Play.Choose(2);
+        Assert.Equal("GamePlay2", Host.SceneName);
     }
 
     [Fact]

@@ -65,6 +65,12 @@ public static class Play
     public static void Course(int course, int seed = 1)
     {
         Start(seed);
+        Choose(course);
+    }
+
+    // From the menu's title, as after the game's menu button, to the first hole's HUD.
+    public static void Choose(int course)
+    {
         Click("playBtn");
         if (course == 2)
         {
