@@ -48,9 +48,8 @@ public class AutoAim : MonoBehaviour
 			{
 				target_look = GameObject.FindWithTag("ref").transform;
 			}
-			// This runs whenever a ball exists, so the cached Ball is refreshed every frame; with
-			// no ball and a null ballObj the lookup itself fails.
-			if (GameObject.FindWithTag("ball") != null || ballObj == null)
+			// The Ball is cached once a ball exists, as target and target_look are above.
+			if (GameObject.FindWithTag("ball") != null && ballObj == null)
 			{
 				ballObj = (Ball)GameObject.FindWithTag("ball").GetComponent(typeof(Ball));
 			}
@@ -82,9 +81,9 @@ public class AutoAim : MonoBehaviour
 			Vector3 vector = transform.position;
 			vector.y = num3;
 			transform.position = vector;
-			// While no shot is in flight the camera looks at target_look; during a shot it follows
-			// the ball.
-			if (!ballObj.betShot)
+			// While no ball is cached or no shot is in flight the camera looks at target_look;
+			// during a shot it follows the ball.
+			if (!ballObj || !ballObj.betShot)
 			{
 				transform.LookAt(target_look);
 			}

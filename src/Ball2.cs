@@ -260,11 +260,11 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		badShot = false;
 		ballMove = true;
 		asource.PlayOneShot(hitSound, 1);
-		// Power below 5 is treated as a weak shot: the force is set to 8 and only a small push is
-		// applied.
+		// Power below 5 is treated as a weak shot: the force is raised to 5, and on the first
+		// course's long clubs only a small push is applied.
 		if (!(forceCo >= 5))
 		{
-			forceCo = 8;
+			forceCo = 5;
 			badShot = true;
 		}
 		if (UnityEngine.PlayerPrefs.GetInt("env") == 1)

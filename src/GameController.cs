@@ -1505,7 +1505,7 @@ public class GameController : MonoBehaviour
 		}
 		if (!isGP && isGO && !isRO)
 		{
-			if (audioTrig)
+			if (PlayerPrefs.GetInt("soundOff") == 0 && audioTrig)
 			{
 				GetComponent<AudioSource>().PlayOneShot(lose);
 				audioTrig = false;
@@ -1838,6 +1838,7 @@ public class GameController : MonoBehaviour
 		goodToGo = true;
 		postShotTrig = false;
 		barH = 770f;
+		barPosH = 2f;
 		yield return new WaitForSeconds(1f);
 		anim.SetBool("prePut", false);
 		anim.SetBool("toIdol", false);

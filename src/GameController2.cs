@@ -1450,7 +1450,7 @@ public class GameController2 : MonoBehaviour
 
         if (!isGP && isGO && !isRO)
         {
-            if(audioTrig)
+            if(PlayerPrefs.GetInt("soundOff")==0 && audioTrig)
             { GetComponent<AudioSource>().PlayOneShot(lose, 1);
               audioTrig=false;
             }
@@ -1799,6 +1799,7 @@ public class GameController2 : MonoBehaviour
         postShotTrig = false;
 
         barH = 770;
+        barPosH = 2;
             yield return new WaitForSeconds(1f);
             anim.SetBool("prePut", false);
             anim.SetBool("toIdol", false);

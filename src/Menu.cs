@@ -129,6 +129,8 @@ public class Menu : UnityEngine.MonoBehaviour
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(320, 680, 298, 80), "", playBtn))
             {
                 isPlay = true;
+                isWeather = false;
+                isLand = false;
                 isPlayer = true;
             }
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(1175, 700, 83, 81), "", rateBtn))
@@ -364,7 +366,8 @@ public class Menu : UnityEngine.MonoBehaviour
                 UnityEngine.Time.timeScale = 1.0F;
             }
         }
-        if (loading)
+        // The loading picture gives way to the quit dialog, which stops the wait until No.
+        if (loading && !isQuit)
         {
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1280, 800), loadingBG);
         }

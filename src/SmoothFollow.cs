@@ -11,7 +11,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
     [NonSerialized]
     public static UnityEngine.Transform target = null;
     public UnityEngine.Transform target2;
-    public int distance = 10;
+    public Single distance = 10;
     public Single height = 4.3F;
     public Single heightDamping = 2;
     public Single rotationDamping = 3;
@@ -52,9 +52,10 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
         float wantedHeight = target.position.y + height;
         float currentRotationAngle = transform.eulerAngles.y;
         float currentHeight = transform.position.y;
-        // Only height is damped. Example: heightDamping 2 at 60 fps moves about 3.3% of the gap
-        // each frame. The yaw keeps the camera's own angle, so the camera stays at a fixed
-        // distance behind the target along its current facing.
+        // Yaw and height are damped. Example: heightDamping 2 at 60 fps moves about 3.3% of the
+        // gap each frame. The camera stays at a fixed distance behind the target along the
+        // damped yaw, so it swings round behind the target as the target turns.
+        currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * UnityEngine.Time.deltaTime);
         currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, heightDamping * UnityEngine.Time.deltaTime);
         UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
         transform.position = target.position;
@@ -68,7 +69,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
     public void  OnTriggerStay(UnityEngine.Collider other)
     {
         UnityEngine.Debug.Log("Camera in touch!");
-        distance = (int)(distance + 0.01F);
+        distance = distance + 0.01F;
         height += 0.01F;
     }
 }

@@ -13,7 +13,7 @@ public class auto_aim : UnityEngine.MonoBehaviour
     public UnityEngine.Transform target;
     public UnityEngine.Transform target2;
     [NonSerialized]
-    public static Int32 distance = 10;
+    public static Single distance = 10;
     [NonSerialized]
     public static Single height = 4.3F;
     public void Start()
@@ -42,6 +42,7 @@ public class auto_aim : UnityEngine.MonoBehaviour
         float wantedHeight = target.position.y + height;
         float currentRotationAngle = transform.eulerAngles.y;
         float currentHeight = transform.position.y;
+        currentRotationAngle = UnityEngine.Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * UnityEngine.Time.deltaTime);
         currentHeight = UnityEngine.Mathf.Lerp(currentHeight, wantedHeight, heightDamping * UnityEngine.Time.deltaTime);
         UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
         transform.position = target.position;
@@ -55,7 +56,7 @@ public class auto_aim : UnityEngine.MonoBehaviour
     public void  OnTriggerStay(UnityEngine.Collider other)
     {
         UnityEngine.Debug.Log("Camera in touch!");
-        distance = (int)(distance + 0.01F);
+        distance = distance + 0.01F;
         height += 0.01F;
     }
 }

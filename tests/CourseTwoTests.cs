@@ -122,5 +122,14 @@ public class CourseTwoTests
         Assert.Equal(20, new Vector3(back.x, 0, back.z).magnitude, 1);
         Vector3 look = ball - follow.position;
         Assert.True(Vector3.Distance(follow.TransformDirection(Vector3.forward), look * (1 / look.magnitude)) < 0.01f);
+
+        // A full shot from there stops past the flag, so the ball turns round to face it, and the
+        // camera swings round behind the ball to look the same way.
+        Play.Settle();
+        Play.Shot(Play.Full);
+        Host.Wait(4);
+        float yaw = Play.Ball.transform.eulerAngles.y;
+        Assert.InRange(yaw, 90, 270);
+        Assert.InRange(follow.eulerAngles.y, yaw - 1, yaw + 1);
     }
 }

@@ -13,10 +13,15 @@ public class MenuTests
         Assert.True(Play.Shown("nameToEdit"));
         Assert.True(Menu.isPlayer);
         Assert.False(Play.Shown("BG"));
+        Play.Click("landBtn");
         Play.Click("backBtn");
         Host.Wait(0.1f);
         Assert.True(Play.Shown("playBtn"));
         Assert.False(Play.Shown("nameToEdit"));
+        // Play again opens the character tab alone, not over the course tab left open.
+        Play.Click("playBtn");
+        Assert.True(Play.Shown("nameToEdit"));
+        Assert.False(Play.Shown("land1"));
     }
 
     [Fact]
@@ -167,6 +172,18 @@ public class MenuTests
         Assert.Equal(1, Time.timeScale);
         Host.Wait(0.1f);
         Assert.False(Play.Shown("QuitBG"));
+        // During the loading wait the dialog shows over the loading picture, and No lets it load.
+        Play.Click("playBtn");
+        Play.Click("nextBtn");
+        Host.Wait(0.5f);
+        Host.Key(KeyCode.Escape);
+        Assert.True(Play.Shown("QuitBG"));
+        Assert.False(Play.Shown("loadingBG"));
+        Play.Click("noBtn");
+        Host.Wait(1.6f);
+        Assert.Equal("GamePlay", Host.SceneName);
+        Application.LoadLevel("Menu");
+        Host.Wait(0.1f);
         Host.Key(KeyCode.Escape);
         Play.Click("yesBtn");
         Assert.True(Host.HasQuit);
