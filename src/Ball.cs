@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -366,7 +365,7 @@ public class Ball : MonoBehaviour
 		{
 			asource.PlayOneShot(hitSound, 2f);
 		}
-		Debug.Log(RuntimeServices.op_Addition("Froce : ", forceCo));
+		Debug.Log("Froce : " + forceCo);
 		// Power below 30 is raised to 30 and marked a bad shot, which later suppresses the score
 		// labels.
 		if (forceCo < 30f)
@@ -374,7 +373,7 @@ public class Ball : MonoBehaviour
 			forceCo = 30f;
 			badShot = true;
 		}
-		Debug.Log(RuntimeServices.op_Addition("Froce : ", forceCo));
+		Debug.Log("Froce : " + forceCo);
 		((Component)this).gameObject.GetComponent<Rigidbody>().useGravity = true;
 		if (env == 1)
 		{

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -806,7 +805,7 @@ public class GameController : MonoBehaviour
 			{
 				guiHold2 = true;
 				Debug.Log("Hit Button released");
-				Debug.Log(RuntimeServices.op_Addition("power:", barH));
+				Debug.Log("power:" + barH);
 				if (hitKind == 1)
 				{
 					if (stickPref == 1)
@@ -1052,11 +1051,11 @@ public class GameController : MonoBehaviour
 					Time.timeScale = 0f;
 				}
 				GUI.DrawTexture(new Rect(755f, 10f, 517f, 207f), infoTable);
-				GUI.Label(new Rect(1130f, 145f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, score), scoreText);
-				GUI.Label(new Rect(820f, 91f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, shot), shotText);
-				GUI.Label(new Rect(913f, 91f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, parOH[hole - 1]), parText);
-				GUI.Label(new Rect(1030f, 91f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, hole), holeText);
-				GUI.Label(new Rect(1165f, 91f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, best), bestText);
+				GUI.Label(new Rect(1130f, 145f, 100f, 100f), score.ToString(), scoreText);
+				GUI.Label(new Rect(820f, 91f, 100f, 100f), shot.ToString(), shotText);
+				GUI.Label(new Rect(913f, 91f, 100f, 100f), parOH[hole - 1].ToString(), parText);
+				GUI.Label(new Rect(1030f, 91f, 100f, 100f), hole.ToString(), holeText);
+				GUI.Label(new Rect(1165f, 91f, 100f, 100f), best.ToString(), bestText);
 				GUI.DrawTexture(new Rect(10f, 10f, 216f, 194f), profileLogo);
 				if (PlayerPrefs.GetInt("playerNum") == 1)
 				{
@@ -1102,8 +1101,8 @@ public class GameController : MonoBehaviour
 				{
 					GUI.DrawTexture(new Rect(1020f, 67f, 242f, 59f), land2);
 				}
-				GUI.Label(new Rect(1130f, 227f, 100f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, wind), " MPH"), windText);
-				GUI.Label(new Rect(63f, 136f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetString("name")), nameText);
+				GUI.Label(new Rect(1130f, 227f, 100f, 100f), wind + " MPH", windText);
+				GUI.Label(new Rect(63f, 136f, 100f, 100f), PlayerPrefs.GetString("name"), nameText);
 				GUI.DrawTexture(new Rect(1236f, 455f, 18f, 321f), powerBarBG);
 				GUI.DrawTexture(new Rect(1237f, barH, 18f, barPosH), powerBar);
 				// RepeatButton returns true on every OnGUI call while held, so charge speed
@@ -1148,7 +1147,7 @@ public class GameController : MonoBehaviour
 					stickSel = true;
 					Time.timeScale = 0f;
 				}
-				GUI.Label(new Rect(50f, 705f, 100f, 100f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, stickPow), " YD"), stickPowText);
+				GUI.Label(new Rect(50f, 705f, 100f, 100f), stickPow + " YD", stickPowText);
 			}
 			if (ballObj.isWet)
 			{
@@ -1582,16 +1581,16 @@ public class GameController : MonoBehaviour
 				{
 					heightMul = 210 + (i + 1) * 45;
 					Debug.Log(i);
-					GUI.Label(new Rect(80f, heightMul, 100f, 100f), RuntimeServices.op_Addition(string.Empty, scorePR[i]), scoreText2);
+					GUI.Label(new Rect(80f, heightMul, 100f, 100f), scorePR[i].ToString(), scoreText2);
 					// Shown distance is half the world distance from tee to target, rounded. 301
 					// units shows as 150 (150.5 rounds to even).
-					GUI.Label(new Rect(250f, heightMul, 100f, 100f), RuntimeServices.op_Addition(string.Empty, Mathf.RoundToInt(distance[i] / 2f)), scoreText2);
-					GUI.Label(new Rect(387f, heightMul, 100f, 100f), RuntimeServices.op_Addition(string.Empty, parOH[i]), scoreText2);
+					GUI.Label(new Rect(250f, heightMul, 100f, 100f), Mathf.RoundToInt(distance[i] / 2f).ToString(), scoreText2);
+					GUI.Label(new Rect(387f, heightMul, 100f, 100f), parOH[i].ToString(), scoreText2);
 					// OOB and drowned are static and never set true here. When they are false the
 					// penalty columns show 0, yet the net column below still subtracts the counts.
 					if (OOB)
 					{
-						GUI.Label(new Rect(580f, heightMul, 100f, 100f), RuntimeServices.op_Addition("-", 100 * OOBCount[i]), scoreText2);
+						GUI.Label(new Rect(580f, heightMul, 100f, 100f), "-" + 100 * OOBCount[i], scoreText2);
 					}
 					else if (!OOB)
 					{
@@ -1599,7 +1598,7 @@ public class GameController : MonoBehaviour
 					}
 					if (drowned)
 					{
-						GUI.Label(new Rect(865f, heightMul, 100f, 100f), RuntimeServices.op_Addition("-", 100 * drCount[i]), scoreText2);
+						GUI.Label(new Rect(865f, heightMul, 100f, 100f), "-" + 100 * drCount[i], scoreText2);
 					}
 					else if (!drowned)
 					{
@@ -1607,7 +1606,7 @@ public class GameController : MonoBehaviour
 					}
 					// Net per hole: stored score minus 100 for each drowning and each
 					// out-of-bounds. 900 with one drowning shows 800.
-					GUI.Label(new Rect(1090f, heightMul, 100f, 100f), RuntimeServices.op_Addition(string.Empty, scorePR[i] - 100f * (float)drCount[i] - 100f * (float)OOBCount[i]), scoreText2);
+					GUI.Label(new Rect(1090f, heightMul, 100f, 100f), (scorePR[i] - 100f * drCount[i] - 100f * OOBCount[i]).ToString(), scoreText2);
 					if (weatherPref == 1)
 					{
 						GUI.DrawTexture(new Rect(1040f, 137f, 160f, 60f), weather1);
@@ -1628,7 +1627,7 @@ public class GameController : MonoBehaviour
 					{
 						GUI.DrawTexture(new Rect(990f, 190f, 242f, 59f), land2);
 					}
-					GUI.Label(new Rect(245f, 141f, 100f, 100f), RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetString("name")), nameText);
+					GUI.Label(new Rect(245f, 141f, 100f, 100f), PlayerPrefs.GetString("name"), nameText);
 				}
 			}
 			if (levelUnlocked && !loading)
@@ -1755,7 +1754,7 @@ public class GameController : MonoBehaviour
 				// points per world unit, truncated to an int: a 40-unit shot adds 120.
 				shotLength = Vector3.Distance(ballObj.lastPos, ballObj.transform.position);
 				score = (int)((float)score + shotLength * 3f);
-				Debug.Log(RuntimeServices.op_Addition("Distance: ", shotLength));
+				Debug.Log("Distance: " + shotLength);
 			}
 			Debug.Log(" No water");
 			anim.SetBool("toIdol", true);
@@ -1786,9 +1785,9 @@ public class GameController : MonoBehaviour
 			{
 				indi.transform.position = GameObject.FindWithTag("indicPos").transform.position;
 				indi.transform.localEulerAngles = GameObject.FindWithTag("indicPos").transform.localEulerAngles;
-				Debug.Log(RuntimeServices.op_Addition("Indi Pos : ", GameObject.FindWithTag("PPP").transform.localEulerAngles.y));
+				Debug.Log("Indi Pos : " + GameObject.FindWithTag("PPP").transform.localEulerAngles.y);
 			}
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("indi reset to : ", indi.transform.localEulerAngles.y), " "), ballObj.camTop), " "), ballObj.camDown));
+			Debug.Log("indi reset to : " + indi.transform.localEulerAngles.y + " " + ballObj.camTop + " " + ballObj.camDown);
 			// The aim limits handed to the ball are a 40-degree window centred on the indicator's
 			// yaw. Indicator yaw 180 gives camDown 160 and camTop 200.
 			ballObj.camDown = indi.transform.localEulerAngles.y - 20f;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -31,7 +30,7 @@ public class Waves : MonoBehaviour
 	{
 		// The base vertices are captured once, so each frame's wave is computed from the rest
 		// shape rather than stacking on the previous frame.
-		if (RuntimeServices.EqualityOperator(height, null))
+		if (height == null)
 		{
 			height = mesh.vertices;
 		}
