@@ -80,8 +80,8 @@ public class Ball : MonoBehaviour
 
 	public virtual void Start()
 	{
-		asource = (AudioSource)((Component)this).GetComponent("AudioSource");
-		rb = (Rigidbody)((Component)this).GetComponent("Rigidbody");
+		asource = (AudioSource)GetComponent("AudioSource");
+		rb = (Rigidbody)GetComponent("Rigidbody");
 		isWet = false;
 		outBound = false;
 		// env picks which controller type drives this ball: 1 uses GameController, 2 uses
@@ -118,39 +118,39 @@ public class Ball : MonoBehaviour
 			{
 				guiHold = GCObj2.guiHold;
 			}
-			((Component)this).transform.LookAt(GameObject.FindWithTag("flag").transform.position);
+			transform.LookAt(GameObject.FindWithTag("flag").transform.position);
 			// While a shot is in flight, wind pushes sideways each frame at 1% of the shot force;
 			// windLeft only flips the sign along cam_left.
 			if (betShot && leftRight)
 			{
 				if (env == 1 && GCObj.windLeft)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_left.x * 0.01f, 0f, (0f - forceCo) * cam_left.z * 0.01f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_left.x * 0.01f, 0f, -forceCo * cam_left.z * 0.01f);
 				}
 				if (env == 1 && !GCObj.windLeft)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * (0f - cam_left.x) * 0.01f, 0f, (0f - forceCo) * (0f - cam_left.z) * 0.01f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * -cam_left.x * 0.01f, 0f, -forceCo * -cam_left.z * 0.01f);
 				}
 				if (env == 2 && GCObj2.windLeft)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_left.x * 0.01f, 0f, (0f - forceCo) * cam_left.z * 0.01f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_left.x * 0.01f, 0f, -forceCo * cam_left.z * 0.01f);
 				}
 				if (env == 2 && !GCObj2.windLeft)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * (0f - cam_left.x) * 0.01f, 0f, (0f - forceCo) * (0f - cam_left.z) * 0.01f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * -cam_left.x * 0.01f, 0f, -forceCo * -cam_left.z * 0.01f);
 				}
 			}
 			// hitDone is a one-frame request: the position is saved before launch and the flag
 			// cleared so the shot fires once.
 			if (hitDone)
 			{
-				lastPos = ((Component)this).transform.position;
+				lastPos = transform.position;
 				StartCoroutine(addFroce());
 				hitDone = false;
 			}
 			// 2.5 is the threshold both for counting the ball as moving and, below, for treating
 			// it as stopped.
-			if (((Component)this).GetComponent<Rigidbody>().velocity.magnitude > 2.5f)
+			if (GetComponent<Rigidbody>().velocity.magnitude > 2.5f)
 			{
 				betShot = true;
 				ballMove = true;
@@ -165,10 +165,10 @@ public class Ball : MonoBehaviour
 			}
 			// The env 1 and env 2 stop blocks do the same work; the stop check runs in the same
 			// frame as the launch, so betShot set true above is needed before it can fire.
-			if (env == 1 && betShot && ((Component)this).GetComponent<Rigidbody>().velocity.magnitude <= 2.5f)
+			if (env == 1 && betShot && GetComponent<Rigidbody>().velocity.magnitude <= 2.5f)
 			{
-				((Component)this).GetComponent<Rigidbody>().velocity = Vector3.zero;
-				((Component)this).GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+				GetComponent<Rigidbody>().velocity = Vector3.zero;
+				GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 				StartCoroutine(checkSpeed());
 				ballMove = false;
 				if (PlayerPrefs.GetInt("env") == 1)
@@ -201,10 +201,10 @@ public class Ball : MonoBehaviour
 					}
 				}
 			}
-			if (env == 2 && betShot && ((Component)this).GetComponent<Rigidbody>().velocity.magnitude <= 2.5f)
+			if (env == 2 && betShot && GetComponent<Rigidbody>().velocity.magnitude <= 2.5f)
 			{
-				((Component)this).GetComponent<Rigidbody>().velocity = Vector3.zero;
-				((Component)this).GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
+				GetComponent<Rigidbody>().velocity = Vector3.zero;
+				GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 				StartCoroutine(checkSpeed());
 				ballMove = false;
 				if (env == 1)
@@ -241,22 +241,22 @@ public class Ball : MonoBehaviour
 				// every blocking flag is clear, and otherwise keeps its last state.
 				if (betShot || isWet || outBound || GCObj.resetBool || ballMove || !GCObj.indiStat)
 				{
-					((Component)indi.transform.GetChild(0)).GetComponent<Renderer>().enabled = false;
+					indi.transform.GetChild(0).GetComponent<Renderer>().enabled = false;
 				}
 				if (!betShot && !isWet && !outBound && !GCObj.resetBool && !GCObj.isRO && !GCObj.ROTrig && !GCObj.ROTrig2 && GCObj.indiStat)
 				{
-					((Component)indi.transform.GetChild(0)).GetComponent<Renderer>().enabled = true;
+					indi.transform.GetChild(0).GetComponent<Renderer>().enabled = true;
 				}
 			}
 			if (env == 2)
 			{
 				if (betShot || isWet || outBound || GCObj2.resetBool || ballMove || !GCObj2.indiStat)
 				{
-					((Component)indi.transform.GetChild(0)).GetComponent<Renderer>().enabled = false;
+					indi.transform.GetChild(0).GetComponent<Renderer>().enabled = false;
 				}
 				if (!betShot && !isWet && !outBound && !GCObj2.resetBool && !GCObj2.isRO && !GCObj2.ROTrig && !GCObj2.ROTrig2 && GCObj2.indiStat)
 				{
-					((Component)indi.transform.GetChild(0)).GetComponent<Renderer>().enabled = true;
+					indi.transform.GetChild(0).GetComponent<Renderer>().enabled = true;
 				}
 			}
 		}
@@ -268,7 +268,7 @@ public class Ball : MonoBehaviour
 		if (other.gameObject.tag.Equals("hole") && colTrig)
 		{
 			Debug.Log("Hole!!");
-			((Component)this).gameObject.GetComponent<Renderer>().enabled = false;
+			gameObject.GetComponent<Renderer>().enabled = false;
 			betShot = false;
 			if (env == 1)
 			{
@@ -282,7 +282,7 @@ public class Ball : MonoBehaviour
 		}
 		if (other.gameObject.tag.Equals("water"))
 		{
-			UnityEngine.Object.Instantiate(splash, ((Component)this).gameObject.transform.position, Quaternion.identity);
+			UnityEngine.Object.Instantiate(splash, gameObject.transform.position, Quaternion.identity);
 			StartCoroutine(DestroySplash());
 			if (env == 1)
 			{
@@ -295,8 +295,8 @@ public class Ball : MonoBehaviour
 			}
 			isWet = true;
 			Debug.Log("Water mei ball");
-			((Component)this).gameObject.GetComponent<Rigidbody>().isKinematic = true;
-			((Component)this).GetComponent<Renderer>().enabled = false;
+			gameObject.GetComponent<Rigidbody>().isKinematic = true;
+			GetComponent<Renderer>().enabled = false;
 			if (env == 1)
 			{
 				GameController.drowned = true;
@@ -322,7 +322,7 @@ public class Ball : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag.Equals("oob"))
+		if (other.gameObject.tag.Equals("oob"))
 		{
 			if (env == 1)
 			{
@@ -335,8 +335,8 @@ public class Ball : MonoBehaviour
 			}
 			outBound = true;
 			Debug.Log("out of bounds");
-			((Component)this).gameObject.GetComponent<Rigidbody>().isKinematic = true;
-			((Component)this).GetComponent<Renderer>().enabled = false;
+			gameObject.GetComponent<Rigidbody>().isKinematic = true;
+			GetComponent<Renderer>().enabled = false;
 			if (env == 1)
 			{
 				GameController.OOB = true;
@@ -358,7 +358,7 @@ public class Ball : MonoBehaviour
 
 	public virtual IEnumerator addFroce()
 	{
-		((Component)this).GetComponent<Rigidbody>().isKinematic = false;
+		GetComponent<Rigidbody>().isKinematic = false;
 		badShot = false;
 		ballMove = true;
 		if (PlayerPrefs.GetInt("soundOff") == 0)
@@ -374,7 +374,7 @@ public class Ball : MonoBehaviour
 			badShot = true;
 		}
 		Debug.Log("Froce : " + forceCo);
-		((Component)this).gameObject.GetComponent<Rigidbody>().useGravity = true;
+		gameObject.GetComponent<Rigidbody>().useGravity = true;
 		if (env == 1)
 		{
 			GCObj.indiStat = false;
@@ -386,35 +386,35 @@ public class Ball : MonoBehaviour
 				{
 					// Force runs along negative cam_forward; for example forceCo 50 at stickPow
 					// 228 gives 450 per horizontal axis unit and 350 upward.
-					rb.AddForce((0f - forceCo) * cam_forward.x * 9f, 0f, (0f - forceCo) * cam_forward.z * 9f);
+					rb.AddForce(-forceCo * cam_forward.x * 9f, 0f, -forceCo * cam_forward.z * 9f);
 					rb.AddForce(0f, forceCo * 7f, 0f);
 				}
 				if (GCObj.stickPow == 250)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 10f, 0f, (0f - forceCo) * cam_forward.z * 10f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 10f, 0f, -forceCo * cam_forward.z * 10f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
 				}
 				if (GCObj.stickPow == 274)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 11f, 0f, (0f - forceCo) * cam_forward.z * 11f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 11f, 0f, -forceCo * cam_forward.z * 11f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
 				}
 				// The lower settings use a larger z factor than x factor, so their push is not
 				// exactly along cam_forward.
 				if (GCObj.stickPow == 142)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 3f, 0f, (0f - forceCo) * cam_forward.z * 4f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 3f, 0f, -forceCo * cam_forward.z * 4f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 				if (GCObj.stickPow == 170)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 3.5f, 0f, (0f - forceCo) * cam_forward.z * 5f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 3.5f, 0f, -forceCo * cam_forward.z * 5f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 				if (GCObj.stickPow == 195)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 4f, 0f, (0f - forceCo) * cam_forward.z * 6f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 4f, 0f, -forceCo * cam_forward.z * 6f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 			}
 			else if (GCObj.hitKind == 2)
@@ -423,15 +423,15 @@ public class Ball : MonoBehaviour
 				// literals.
 				if (GCObj.stickPow == 5.5f)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 6f, 0f, (0f - forceCo) * cam_forward.z * 6f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 6f, 0f, -forceCo * cam_forward.z * 6f);
 				}
 				if (GCObj.stickPow == 8.5f)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 7f, 0f, (0f - forceCo) * cam_forward.z * 7f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 7f, 0f, -forceCo * cam_forward.z * 7f);
 				}
 				if (GCObj.stickPow == 13)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 8f, 0f, (0f - forceCo) * cam_forward.z * 8f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 8f, 0f, -forceCo * cam_forward.z * 8f);
 				}
 			}
 		}
@@ -442,48 +442,48 @@ public class Ball : MonoBehaviour
 			{
 				if (GCObj2.stickPow == 228)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 9f, 0f, (0f - forceCo) * cam_forward.z * 9f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 9f, 0f, -forceCo * cam_forward.z * 9f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
 				}
 				if (GCObj2.stickPow == 250)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 10f, 0f, (0f - forceCo) * cam_forward.z * 10f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 10f, 0f, -forceCo * cam_forward.z * 10f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
 				}
 				if (GCObj2.stickPow == 274)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 11f, 0f, (0f - forceCo) * cam_forward.z * 11f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 11f, 0f, -forceCo * cam_forward.z * 11f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 7f, 0f);
 				}
 				if (GCObj2.stickPow == 142)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 3f, 0f, (0f - forceCo) * cam_forward.z * 4f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 3f, 0f, -forceCo * cam_forward.z * 4f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 				if (GCObj2.stickPow == 170)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 3.5f, 0f, (0f - forceCo) * cam_forward.z * 5f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 3.5f, 0f, -forceCo * cam_forward.z * 5f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 				if (GCObj2.stickPow == 195)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 4f, 0f, (0f - forceCo) * cam_forward.z * 6f);
-					((Component)this).GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 4f, 0f, -forceCo * cam_forward.z * 6f);
+					GetComponent<Rigidbody>().AddForce(0f, forceCo * 3f, 0f);
 				}
 			}
 			if (GCObj2.hitKind == 2)
 			{
 				if (GCObj2.stickPow == 5.5f)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 6f, 0f, (0f - forceCo) * cam_forward.z * 6f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 6f, 0f, -forceCo * cam_forward.z * 6f);
 				}
 				if (GCObj2.stickPow == 8.5f)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 7f, 0f, (0f - forceCo) * cam_forward.z * 7f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 7f, 0f, -forceCo * cam_forward.z * 7f);
 				}
 				if (GCObj2.stickPow == 13)
 				{
-					((Component)this).GetComponent<Rigidbody>().AddForce((0f - forceCo) * cam_forward.x * 8f, 0f, (0f - forceCo) * cam_forward.z * 8f);
+					GetComponent<Rigidbody>().AddForce(-forceCo * cam_forward.x * 8f, 0f, -forceCo * cam_forward.z * 8f);
 				}
 			}
 		}

@@ -108,9 +108,9 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		if (betShot && leftRight && (UnityEngine.PlayerPrefs.GetInt("env") == 2))
 		{
 			if (GCObj2.windLeft)
-				this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_left.x * 0.01F, 0, (float) (-forceCo) * cam_left.z * 0.01F);
+				this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_left.x * 0.01F, 0, -forceCo * cam_left.z * 0.01F);
 			if (!GCObj2.windLeft)
-				this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * -cam_left.x * 0.01F, 0, (float) (-forceCo) * -cam_left.z * 0.01F);
+				this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * -cam_left.x * 0.01F, 0, -forceCo * -cam_left.z * 0.01F);
 		}
 		// lastPos records where the shot began before the force is applied; hitDone is cleared so
 		// one request launches exactly one shot.
@@ -279,39 +279,39 @@ public class Ball2 : UnityEngine.MonoBehaviour
 					{
 						// Forces point along minus cam_forward. For example forceCo 10 at stickPow
 						// 228 pushes 60 along the ground and 40 upward.
-						rb.AddForce((float) (-forceCo) * cam_forward.x * 6, 0, (float) (-forceCo) * cam_forward.z * 6);
+						rb.AddForce(-forceCo * cam_forward.x * 6, 0, -forceCo * cam_forward.z * 6);
 						rb.AddForce(0, forceCo * 4, 0);
 					}
 					if (GCObj.stickPow == 250)
 					{
-						this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 7, 0, (float) (-forceCo) * cam_forward.z * 7);
+						this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 7, 0, -forceCo * cam_forward.z * 7);
 						this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 5, 0);
 					}
 					if (GCObj.stickPow == 274)
 					{
-						this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 8, 0, (float) (-forceCo) * cam_forward.z * 8);
+						this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 8, 0, -forceCo * cam_forward.z * 8);
 						this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 6, 0);
 					}
 					if (GCObj.stickPow == 142)
 					{
-						this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 4, 0, (float) (-forceCo) * cam_forward.z * 4);
+						this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 4, 0, -forceCo * cam_forward.z * 4);
 						this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 3, 0);
 					}
 					if (GCObj.stickPow == 170)
 					{
-						this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 4.5F, 0, (float) (-forceCo) * cam_forward.z * 4.5F);
+						this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 4.5F, 0, -forceCo * cam_forward.z * 4.5F);
 						this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 3.4F, 0);
 					}
 					if (GCObj.stickPow == 195)
 					{
-						this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 5, 0, (float) (-forceCo) * cam_forward.z * 5);
+						this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 5, 0, -forceCo * cam_forward.z * 5);
 						this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 4, 0);
 					}
 				}
 				else
 				if (badShot)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 0.2F, 0, (float) (-forceCo) * cam_forward.z * 0.2F);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 0.2F, 0, -forceCo * cam_forward.z * 0.2F);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 1, 0);
 				}
 			}
@@ -319,11 +319,11 @@ public class Ball2 : UnityEngine.MonoBehaviour
 			if (GCObj.hitKind == 2)
 			{
 				if (GCObj.stickPow == 5.5F)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 6, 0, (float) (-forceCo) * cam_forward.z * 6);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 6, 0, -forceCo * cam_forward.z * 6);
 				if (GCObj.stickPow == 8.5F)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 7, 0, (float) (-forceCo) * cam_forward.z * 7);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 7, 0, -forceCo * cam_forward.z * 7);
 				if (GCObj.stickPow == 13)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 8, 0, (float) (-forceCo) * cam_forward.z * 8);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 8, 0, -forceCo * cam_forward.z * 8);
 			}
 		}
 		else
@@ -335,43 +335,43 @@ public class Ball2 : UnityEngine.MonoBehaviour
 			{
 				if (GCObj2.stickPow == 228)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 6, 0, (float) (-forceCo) * cam_forward.z * 6);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 6, 0, -forceCo * cam_forward.z * 6);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 2, 0);
 				}
 				if (GCObj2.stickPow == 250)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 7, 0, (float) (-forceCo) * cam_forward.z * 7);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 7, 0, -forceCo * cam_forward.z * 7);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 2.5F, 0);
 				}
 				if (GCObj2.stickPow == 274)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 8, 0, (float) (-forceCo) * cam_forward.z * 8);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 8, 0, -forceCo * cam_forward.z * 8);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 3, 0);
 				}
 				if (GCObj2.stickPow == 142)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 4, 0, (float) (-forceCo) * cam_forward.z * 4);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 4, 0, -forceCo * cam_forward.z * 4);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 1.5F, 0);
 				}
 				if (GCObj2.stickPow == 170)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 4.5F, 0, (float) (-forceCo) * cam_forward.z * 4.5F);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 4.5F, 0, -forceCo * cam_forward.z * 4.5F);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 1.75F, 0);
 				}
 				if (GCObj2.stickPow == 195)
 				{
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 5, 0, (float) (-forceCo) * cam_forward.z * 5);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 5, 0, -forceCo * cam_forward.z * 5);
 					this.GetComponent<UnityEngine.Rigidbody>().AddForce(0, forceCo * 2, 0);
 				}
 			}
 			if (GCObj2.hitKind == 2)
 			{
 				if (GCObj2.stickPow == 5.5F)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 6, 0, (float) (-forceCo) * cam_forward.z * 6);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 6, 0, -forceCo * cam_forward.z * 6);
 				if (GCObj2.stickPow == 8.5F)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 7, 0, (float) (-forceCo) * cam_forward.z * 7);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 7, 0, -forceCo * cam_forward.z * 7);
 				if (GCObj2.stickPow == 13)
-					this.GetComponent<UnityEngine.Rigidbody>().AddForce((float) (-forceCo) * cam_forward.x * 8, 0, (float) (-forceCo) * cam_forward.z * 8);
+					this.GetComponent<UnityEngine.Rigidbody>().AddForce(-forceCo * cam_forward.x * 8, 0, -forceCo * cam_forward.z * 8);
 			}
 		}
 		yield return new UnityEngine.WaitForSeconds(1);

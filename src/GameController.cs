@@ -614,11 +614,11 @@ public class GameController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if ((UnityEngine.Object)ads_ == (UnityEngine.Object)null)
+		if (ads_ == null)
 		{
 			ads_ = GameObject.Find("ads");
 		}
-		if ((double)Time.timeScale != 0.0)
+		if (Time.timeScale != 0f)
 		{
 			if (Input.GetKeyUp(KeyCode.Escape))
 			{
@@ -627,7 +627,7 @@ public class GameController : MonoBehaviour
 			}
 			// The hole and par announcements play once, when their sliding labels first cross x
 			// 700. The audioTrig flags stop replays on later frames.
-			if (!((double)holeLabX >= 700.0) && audioTrig2)
+			if (holeLabX < 700f && audioTrig2)
 			{
 				audioTrig2 = false;
 				if (hole == 1)
@@ -643,7 +643,7 @@ public class GameController : MonoBehaviour
 					GetComponent<AudioSource>().PlayOneShot(holeThreeSound, 3f);
 				}
 			}
-			if (!((double)parLabX >= 700.0) && audioTrig3)
+			if (parLabX < 700f && audioTrig3)
 			{
 				audioTrig3 = false;
 				if (parOH[hole - 1] == 1)
@@ -659,7 +659,7 @@ public class GameController : MonoBehaviour
 					GetComponent<AudioSource>().PlayOneShot(parThreeSound, 3f);
 				}
 			}
-			if ((UnityEngine.Object)indi == (UnityEngine.Object)null)
+			if (indi == null)
 			{
 				indi = GameObject.FindWithTag("PPP");
 			}
@@ -673,17 +673,17 @@ public class GameController : MonoBehaviour
 				fading = true;
 				putReset = false;
 			}
-			if ((UnityEngine.Object)playerObj == (UnityEngine.Object)null)
+			if (playerObj == null)
 			{
 				playerObj = GameObject.FindWithTag("Player");
 				anim = (Animator)playerObj.GetComponent(typeof(Animator));
 			}
-			if ((UnityEngine.Object)ballObj == (UnityEngine.Object)null && (UnityEngine.Object)GameObject.FindWithTag("ball") != (UnityEngine.Object)null)
+			if (ballObj == null && GameObject.FindWithTag("ball") != null)
 			{
 				ballObj = (Ball)GameObject.FindWithTag("ball").GetComponent(typeof(Ball));
 				StartCoroutine(Reset());
 			}
-			if ((UnityEngine.Object)ballObj != (UnityEngine.Object)null && (UnityEngine.Object)GameObject.FindWithTag("PPP") != (UnityEngine.Object)null)
+			if (ballObj != null && GameObject.FindWithTag("PPP") != null)
 			{
 				ballObj.cam_forward = new Vector3(GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.forward).x, 0f, GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.forward).z);
 				ballObj.cam_left = new Vector3(GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.left).x, 0f, GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.left).z);
@@ -691,7 +691,7 @@ public class GameController : MonoBehaviour
 			// Putting mode switches on only while the ball lies between 25 and 50 world units from
 			// the hole target and is not in flight. strictOne makes the one-time pre-putt
 			// repositioning in the fade handler run only once per hole.
-			if (!ballObj.betShot && (double)Vector3.Distance(targetV3, tempObj.transform.position) < 50.0 && (double)Vector3.Distance(targetV3, tempObj.transform.position) > 25.0 && strictOne)
+			if (!ballObj.betShot && Vector3.Distance(targetV3, tempObj.transform.position) < 50f && Vector3.Distance(targetV3, tempObj.transform.position) > 25f && strictOne)
 			{
 				Debug.Log("turning putting on");
 				putting = true;
@@ -774,22 +774,22 @@ public class GameController : MonoBehaviour
 			if (Input.GetMouseButton(0))
 			{
 				fPositionX = Input.mousePosition.x;
-				if ((UnityEngine.Object)GameObject.FindWithTag("PPP") != (UnityEngine.Object)null && !guiHold && !((double)iPositionX >= (double)((float)Screen.width - 300f)))
+				if (GameObject.FindWithTag("PPP") != null && !guiHold && iPositionX < Screen.width - 300f)
 				{
 					// Camera yaw is kept roughly between 158 and 198 degrees local. Rotation speed
 					// is drag distance / 2.5 degrees per second. A 100-pixel drag therefore turns
 					// about 40 degrees per second.
-					if ((double)fPositionX > (double)iPositionX && (double)GameObject.FindWithTag("PPP").transform.localEulerAngles.y < 198.0)
+					if (fPositionX > iPositionX && GameObject.FindWithTag("PPP").transform.localEulerAngles.y < 198f)
 					{
 						GameObject.FindWithTag("PPP").transform.RotateAround(tempObj.transform.position, Vector3.up, (fPositionX - iPositionX) / 2.5f * Time.deltaTime);
 						Debug.Log("left");
 					}
-					if ((double)fPositionX < (double)iPositionX && (double)GameObject.FindWithTag("PPP").transform.localEulerAngles.y > 158.0)
+					if (fPositionX < iPositionX && GameObject.FindWithTag("PPP").transform.localEulerAngles.y > 158f)
 					{
 						GameObject.FindWithTag("PPP").transform.RotateAround(tempObj.transform.position, -Vector3.up, (iPositionX - fPositionX) / 2.5f * Time.deltaTime);
 						Debug.Log("right");
 					}
-					if ((UnityEngine.Object)GameObject.FindWithTag("PPP") != (UnityEngine.Object)null)
+					if (GameObject.FindWithTag("PPP") != null)
 					{
 						ballObj.cam_forward = new Vector3(GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.forward).x, 0f, GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.forward).z);
 						ballObj.cam_left = new Vector3(GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.left).x, 0f, GameObject.FindWithTag("PPP").transform.TransformDirection(Vector3.left).z);
@@ -839,31 +839,31 @@ public class GameController : MonoBehaviour
 			{
 				if (stickPref == 1)
 				{
-					if ((UnityEngine.Object)GameObject.FindWithTag("wood") != (UnityEngine.Object)null && !GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("wood") != null && !GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled = true;
 						Debug.Log("Putting basic stick");
 					}
-					if ((UnityEngine.Object)GameObject.FindWithTag("iron") != (UnityEngine.Object)null && GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("iron") != null && GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled = false;
 					}
-					if ((UnityEngine.Object)GameObject.FindWithTag("putter") != (UnityEngine.Object)null && GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("putter") != null && GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled = false;
 					}
 				}
 				if (stickPref == 2)
 				{
-					if ((UnityEngine.Object)GameObject.FindWithTag("iron") != (UnityEngine.Object)null && !GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("iron") != null && !GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled = true;
 					}
-					if ((UnityEngine.Object)GameObject.FindWithTag("wood") != (UnityEngine.Object)null && GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("wood") != null && GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled = false;
 					}
-					if ((UnityEngine.Object)GameObject.FindWithTag("putter") != (UnityEngine.Object)null && GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
+					if (GameObject.FindWithTag("putter") != null && GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
 					{
 						GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled = false;
 					}
@@ -871,15 +871,15 @@ public class GameController : MonoBehaviour
 			}
 			if (stickPref == 3)
 			{
-				if ((UnityEngine.Object)GameObject.FindWithTag("putter") != (UnityEngine.Object)null && !GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
+				if (GameObject.FindWithTag("putter") != null && !GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled)
 				{
 					GameObject.FindWithTag("putter").GetComponent<Renderer>().enabled = true;
 				}
-				if ((UnityEngine.Object)GameObject.FindWithTag("wood") != (UnityEngine.Object)null && GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
+				if (GameObject.FindWithTag("wood") != null && GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled)
 				{
 					GameObject.FindWithTag("wood").GetComponent<Renderer>().enabled = false;
 				}
-				if ((UnityEngine.Object)GameObject.FindWithTag("iron") != (UnityEngine.Object)null && GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
+				if (GameObject.FindWithTag("iron") != null && GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled)
 				{
 					GameObject.FindWithTag("iron").GetComponent<Renderer>().enabled = false;
 				}
@@ -887,18 +887,18 @@ public class GameController : MonoBehaviour
 			// These two checks flip the charge direction at the ends of the bar's 449 to 770
 			// range. OnGUI moves barH by 6 per call while the hit button is held, so the value
 			// ping-pongs between full and empty instead of stopping.
-			if (!((double)barH > 449.0))
+			if (barH <= 449f)
 			{
 				barDown = true;
 			}
-			if (!((double)barH < 770.0))
+			if (barH >= 770f)
 			{
 				barDown = false;
 			}
 			// Runs the end-of-shot bookkeeping once the ball has settled, meaning its speed is
 			// below 1 and it is not in flight, wet or in a win sequence. resetPlayer is cleared
 			// inside, so this fires once per shot.
-			if (!indiStat && oResetBool && (UnityEngine.Object)ballObj != (UnityEngine.Object)null && !ballObj.betShot && resetPlayer && !((double)tempObj.GetComponent<Rigidbody>().velocity.magnitude >= 1.0) && !ballObj.isWet && !ROTrig2 && !ROTrig && !isRO)
+			if (!indiStat && oResetBool && ballObj != null && !ballObj.betShot && resetPlayer && tempObj.GetComponent<Rigidbody>().velocity.magnitude < 1f && !ballObj.isWet && !ROTrig2 && !ROTrig && !isRO)
 			{
 				Debug.Log("Function Calling");
 				resetPlayer = false;
@@ -930,13 +930,13 @@ public class GameController : MonoBehaviour
 				fadeOut = true;
 				fading = false;
 			}
-			if (fadeOut && !(alpha2 <= 0.6f))
+			if (fadeOut && alpha2 > 0.6f)
 			{
 				holeLab = false;
 			}
 			// Comparing with exactly 1.0 works because OnGUI clamps alpha2 with Clamp01, so it
 			// settles on 1 rather than passing it.
-			if (fadeOut && (double)alpha2 == 1.0)
+			if (fadeOut && alpha2 == 1f)
 			{
 				holeLab = false;
 				fadeOut = false;
@@ -997,13 +997,13 @@ public class GameController : MonoBehaviour
 					strictOne = false;
 				}
 			}
-			if (fadeIn && !(alpha >= 0.7f) && !putting)
+			if (fadeIn && alpha < 0.7f && !putting)
 			{
 				guiHold = false;
 			}
 			// Same Clamp01 reasoning as above: alpha is driven down to exactly 0, which ends the
 			// fade-in and re-arms both fade values for the next shot.
-			if (fadeIn && (double)alpha == 0.0)
+			if (fadeIn && alpha == 0f)
 			{
 				parLab = false;
 				fadeIn = false;
@@ -1027,8 +1027,8 @@ public class GameController : MonoBehaviour
 	{
 		// All GUI rects are authored for 1280x800 and scaled to the real screen. On 1920x1080 the
 		// factors are 1.5 and 1.35, so aspect ratio is not preserved.
-		float num = (float)Screen.width / native_width;
-		float num2 = (float)Screen.height / native_height;
+		float num = Screen.width / native_width;
+		float num2 = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
 		// While an ad is pending nothing is drawn. The matrix is still set first so later frames
 		// are not affected.
@@ -1038,11 +1038,11 @@ public class GameController : MonoBehaviour
 		}
 		if (!isGO && !isGP && !isRO && !stickSel && !ROTrig && !ROTrig2)
 		{
-			if (stationary && (UnityEngine.Object)ballObj != (UnityEngine.Object)null && !ballObj.betShot && !shotDelay && !ballObj.isWet && !ballObj.outBound && !resetBool && !guiHold && !guiHold2)
+			if (stationary && ballObj != null && !ballObj.betShot && !shotDelay && !ballObj.isWet && !ballObj.outBound && !resetBool && !guiHold && !guiHold2)
 			{
 				if (GUI.Button(new Rect(13f, 247f, 63f, 61f), string.Empty, pauseBtn))
 				{
-					if ((UnityEngine.Object)ads_ != (UnityEngine.Object)null)
+					if (ads_ != null)
 					{
 						ads_.SendMessage("ShowInterstitial");
 						Debug.Log("ShowInterstitial func is called");
@@ -1115,12 +1115,12 @@ public class GameController : MonoBehaviour
 					// The bar rises while barDown is false and falls while it is true. The strict
 					// bounds can overshoot 449 or 770 by up to 6 units before Update flips
 					// barDown.
-					if (!barDown && !((double)barH <= 449.0))
+					if (!barDown && barH > 449f)
 					{
 						barH -= 6f;
 						barPosH += 6f;
 					}
-					if (barDown && !((double)barH >= 770.0))
+					if (barDown && barH < 770f)
 					{
 						barH += 6f;
 						barPosH -= 6f;
@@ -1162,7 +1162,7 @@ public class GameController : MonoBehaviour
 				// fadeDir is -1, so this fade-in lowers alpha by 0.1 per second, about 10 s from
 				// black to clear. The fade-out below raises alpha2 at 0.4 per second, about 2.5 s
 				// to black.
-				alpha += (float)fadeDir * 0.1f * Time.deltaTime;
+				alpha += fadeDir * 0.1f * Time.deltaTime;
 				alpha = Mathf.Clamp01(alpha);
 				Color color = GUI.color;
 				color.a = alpha;
@@ -1172,7 +1172,7 @@ public class GameController : MonoBehaviour
 			}
 			if (fadeOut)
 			{
-				alpha2 -= (float)fadeDir * 0.4f * Time.deltaTime;
+				alpha2 -= fadeDir * 0.4f * Time.deltaTime;
 				alpha2 = Mathf.Clamp01(alpha2);
 				Color color4 = GUI.color;
 				color4.a = alpha2;
@@ -1192,7 +1192,7 @@ public class GameController : MonoBehaviour
 			GUI.color = color7;
 			GUI.depth = drawDepth;
 			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
-			if ((double)alpha3 == 0.0)
+			if (alpha3 == 0f)
 			{
 				startFadeBool = false;
 			}
@@ -1211,7 +1211,7 @@ public class GameController : MonoBehaviour
 			anim.SetBool("win", true);
 			StartCoroutine(SuccessRot());
 			scorePR[hole - 1] = score;
-			PlayerPrefs.SetInt("totalScore", (int)((float)PlayerPrefs.GetInt("totalScore") + scorePR[hole - 1]));
+			PlayerPrefs.SetInt("totalScore", (int)(PlayerPrefs.GetInt("totalScore") + scorePR[hole - 1]));
 			ROTrig = false;
 		}
 		if (ROTrig2)
@@ -1671,12 +1671,12 @@ public class GameController : MonoBehaviour
 			// The hole label slides in by 5 GUI units per OnGUI call and stops at x 530. It is
 			// hidden by TurnLabelOff rather than by leaving the screen, since x never drops below
 			// 530 here.
-			if (!((double)holeLabX <= 530.0))
+			if (holeLabX > 530f)
 			{
 				holeLabX -= 5f;
 				StartCoroutine(TurnLabelOff());
 			}
-			if (!((double)holeLabX >= -260.0))
+			if (holeLabX < -260f)
 			{
 				holeLab = false;
 			}
@@ -1697,12 +1697,12 @@ public class GameController : MonoBehaviour
 			}
 			// The par label slides 6 units per call and stops at x 460, and like the hole label it
 			// is hidden by TurnLabelOff.
-			if (!((double)parLabX <= 460.0))
+			if (parLabX > 460f)
 			{
 				parLabX -= 6f;
 				StartCoroutine(TurnLabelOff());
 			}
-			if (!((double)parLabX >= -260.0))
+			if (parLabX < -260f)
 			{
 				parLab = false;
 			}
@@ -1753,7 +1753,7 @@ public class GameController : MonoBehaviour
 				// straight-line distance from where the ball was hit to where it lies. It adds 3
 				// points per world unit, truncated to an int: a 40-unit shot adds 120.
 				shotLength = Vector3.Distance(ballObj.lastPos, ballObj.transform.position);
-				score = (int)((float)score + shotLength * 3f);
+				score = (int)(score + shotLength * 3f);
 				Debug.Log("Distance: " + shotLength);
 			}
 			Debug.Log(" No water");
@@ -1781,7 +1781,7 @@ public class GameController : MonoBehaviour
 			angles = GameObject.FindWithTag("Player").transform.eulerAngles;
 			angles.z = 0f;
 			GameObject.FindWithTag("Player").transform.eulerAngles = angles;
-			if ((UnityEngine.Object)GameObject.FindWithTag("PPP") != (UnityEngine.Object)null)
+			if (GameObject.FindWithTag("PPP") != null)
 			{
 				indi.transform.position = GameObject.FindWithTag("indicPos").transform.position;
 				indi.transform.localEulerAngles = GameObject.FindWithTag("indicPos").transform.localEulerAngles;
@@ -1912,7 +1912,7 @@ public class GameController : MonoBehaviour
 		playerCam.SetActive(true);
 		yield return new WaitForSeconds(5f);
 		isGO = true;
-		if ((UnityEngine.Object)ads_ != (UnityEngine.Object)null)
+		if (ads_ != null)
 		{
 			ads_.SendMessage("showVideoAd");
 			Debug.Log("showVideoAd func is called");
@@ -1926,7 +1926,7 @@ public class GameController : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 		ROTrig2 = false;
 		isRO = true;
-		if ((UnityEngine.Object)ads_ != (UnityEngine.Object)null)
+		if (ads_ != null)
 		{
 			ads_.SendMessage("ShowInterstitial");
 			Debug.Log("ShowInterstitial func is called");

@@ -240,7 +240,7 @@ public class GameController2 : MonoBehaviour
 
         // Random.Range with ints excludes the upper bound, so wind is 1 to 5 and the wind side is
         // a 50/50 pick from 1 or 2.
-        wind = (int)UnityEngine.Random.Range(1, 6);
+        wind = UnityEngine.Random.Range(1, 6);
         shotDelay = false;
         backTrig = true;
 

@@ -85,7 +85,7 @@ public class Menu : UnityEngine.MonoBehaviour
         // soundOff is 0 when the key has never been set, so music plays by default.
         if (UnityEngine.PlayerPrefs.GetInt("soundOff") == 0)
         {
-            ((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().Play();
+            GetComponent<UnityEngine.AudioSource>().Play();
         }
         // This replaces the "Name" default from the constructor. On a first run the stored string
         // is empty, so the text field starts blank.
@@ -95,7 +95,7 @@ public class Menu : UnityEngine.MonoBehaviour
     {
         // The ads object may appear after the menu loads, so the lookup is repeated until it is
         // found.
-        if (((UnityEngine.Object)ads_) == null)
+        if (ads_ == null)
         {
             ads_ = UnityEngine.GameObject.Find("ads");
         }
@@ -111,8 +111,8 @@ public class Menu : UnityEngine.MonoBehaviour
     {
         // Example: on a 1920x1200 screen both ratios are 1.5, so Rect(320, 680, 298, 80) is drawn
         // at 480, 1020, 447 by 120.
-        float ratio_width = ((float)UnityEngine.Screen.width) / native_width;
-        float ratio_height = ((float)UnityEngine.Screen.height) / native_height;
+        float ratio_width = UnityEngine.Screen.width / native_width;
+        float ratio_height = UnityEngine.Screen.height / native_height;
         UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity, new UnityEngine.Vector3(ratio_width, ratio_height, 1));
         // While another script sets this key to 1, no menu GUI is drawn or clickable. The scale
         // matrix above is still applied first.
@@ -147,12 +147,12 @@ public class Menu : UnityEngine.MonoBehaviour
             if (UnityEngine.PlayerPrefs.GetInt("soundOff") == 0 && UnityEngine.GUI.Button(new UnityEngine.Rect(1175, 620, 83, 81), "", musicBtn))
             {
                 UnityEngine.PlayerPrefs.SetInt("soundOff", 1);
-                ((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().Stop();
+                GetComponent<UnityEngine.AudioSource>().Stop();
             }
             if (UnityEngine.PlayerPrefs.GetInt("soundOff") == 1 && UnityEngine.GUI.Button(new UnityEngine.Rect(1175, 620, 83, 81), "", musicBtnOff))
             {
                 UnityEngine.PlayerPrefs.SetInt("soundOff", 0);
-                ((UnityEngine.Component)this).GetComponent<UnityEngine.AudioSource>().Play();
+                GetComponent<UnityEngine.AudioSource>().Play();
             }
         }
         // Setup screen. The three tab buttons are mutually exclusive: each sets exactly one of
@@ -396,7 +396,7 @@ public class Menu : UnityEngine.MonoBehaviour
     public void  Call_Ad()
     {
         UnityEngine.Debug.Log("feefe");
-        if (((UnityEngine.Object)ads_) != null)
+        if (ads_ != null)
         {
             ads_.SendMessage("HideBanner");
             UnityEngine.Debug.Log("HideBanner func is called");

@@ -20,13 +20,13 @@ public class Player : UnityEngine.MonoBehaviour
         // Lookups are skipped while paused. They retry every frame until the tagged objects exist.
         if (UnityEngine.Time.timeScale != 0)
         {
-            if ((((UnityEngine.Object)ballObj == null)) && ((UnityEngine.Object)UnityEngine.GameObject.FindWithTag("ball") != null))
+            if (ballObj == null && UnityEngine.GameObject.FindWithTag("ball") != null)
             {
                 ballObj = ((Ball)(UnityEngine.GameObject.FindWithTag("ball").GetComponent(typeof(Ball))));
             }
             if (UnityEngine.PlayerPrefs.GetInt("env") == 1)
             {
-                if ((((UnityEngine.Object)GCObj == null)))
+                if (GCObj == null)
                 {
                     // GetComponent must find the type that matches env. The GC-tagged object in
                     // course 1 carries GameController, and in course 2 it carries GameController2.
@@ -35,7 +35,7 @@ public class Player : UnityEngine.MonoBehaviour
             }
             else if (UnityEngine.PlayerPrefs.GetInt("env") == 2)
             {
-                if ((((UnityEngine.Object)GCObj2 == null)))
+                if (GCObj2 == null)
                 {
                     GCObj2 = ((GameController2)(UnityEngine.GameObject.FindWithTag("GC").GetComponent(typeof(GameController2))));
                 }
@@ -55,8 +55,8 @@ public class Player : UnityEngine.MonoBehaviour
                 UnityEngine.Debug.Log("bat ghooma");
                 // The pose is saved before the flags are set, so the controller reads a complete
                 // snapshot once eventCalled becomes true.
-                GCObj.playerRotX = ((UnityEngine.Component)this).transform.eulerAngles;
-                GCObj.playerPosX = ((UnityEngine.Component)this).transform.position;
+                GCObj.playerRotX = transform.eulerAngles;
+                GCObj.playerPosX = transform.position;
                 GCObj.camRotX = UnityEngine.GameObject.FindWithTag("MainCamera").transform.eulerAngles;
                 GCObj.camPosX = UnityEngine.GameObject.FindWithTag("MainCamera").transform.position;
                 ballObj.hitDone = true;
@@ -69,8 +69,8 @@ public class Player : UnityEngine.MonoBehaviour
             if (trig == 1)
             {
                 UnityEngine.Debug.Log("bat ghooma");
-                GCObj2.playerRotX = ((UnityEngine.Component)this).transform.eulerAngles;
-                GCObj2.playerPosX = ((UnityEngine.Component)this).transform.position;
+                GCObj2.playerRotX = transform.eulerAngles;
+                GCObj2.playerPosX = transform.position;
                 GCObj2.camRotX = UnityEngine.GameObject.FindWithTag("MainCamera").transform.eulerAngles;
                 GCObj2.camPosX = UnityEngine.GameObject.FindWithTag("MainCamera").transform.position;
                 ballObj.hitDone = true;
@@ -124,8 +124,8 @@ public class Player : UnityEngine.MonoBehaviour
         if (trig == 1)
         {
             UnityEngine.Debug.Log("Ball showing");
-            ((UnityEngine.Renderer)((UnityEngine.Component)((UnityEngine.Component)this).gameObject.transform.GetChild(4)).GetComponent<UnityEngine.Renderer>()).enabled = true;
-            ((UnityEngine.Component)((UnityEngine.Component)this).gameObject.transform.GetChild(4)).transform.parent = null;
+            gameObject.transform.GetChild(4).GetComponent<UnityEngine.Renderer>().enabled = true;
+            gameObject.transform.GetChild(4).transform.parent = null;
         }
     }
     public void  PutReset(int trig)
@@ -156,13 +156,13 @@ public class Player : UnityEngine.MonoBehaviour
             GCObj.batChange = true;
             if (GCObj.stickPref == 1)
             {
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("wood").GetComponent<UnityEngine.Renderer>()).enabled = false;
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("wood2").GetComponent<UnityEngine.Renderer>()).enabled = true;
+                UnityEngine.GameObject.FindWithTag("wood").GetComponent<UnityEngine.Renderer>().enabled = false;
+                UnityEngine.GameObject.FindWithTag("wood2").GetComponent<UnityEngine.Renderer>().enabled = true;
             }
             if (GCObj.stickPref == 2)
             {
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("iron").GetComponent<UnityEngine.Renderer>()).enabled = false;
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("iron2").GetComponent<UnityEngine.Renderer>()).enabled = true;
+                UnityEngine.GameObject.FindWithTag("iron").GetComponent<UnityEngine.Renderer>().enabled = false;
+                UnityEngine.GameObject.FindWithTag("iron2").GetComponent<UnityEngine.Renderer>().enabled = true;
             }
         }
         if (UnityEngine.PlayerPrefs.GetInt("env") == 2)
@@ -170,13 +170,13 @@ public class Player : UnityEngine.MonoBehaviour
             GCObj2.batChange = true;
             if (GCObj2.stickPref == 1)
             {
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("wood").GetComponent<UnityEngine.Renderer>()).enabled = false;
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("wood2").GetComponent<UnityEngine.Renderer>()).enabled = true;
+                UnityEngine.GameObject.FindWithTag("wood").GetComponent<UnityEngine.Renderer>().enabled = false;
+                UnityEngine.GameObject.FindWithTag("wood2").GetComponent<UnityEngine.Renderer>().enabled = true;
             }
             if (GCObj2.stickPref == 2)
             {
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("iron").GetComponent<UnityEngine.Renderer>()).enabled = false;
-                ((UnityEngine.Renderer)UnityEngine.GameObject.FindWithTag("iron2").GetComponent<UnityEngine.Renderer>()).enabled = true;
+                UnityEngine.GameObject.FindWithTag("iron").GetComponent<UnityEngine.Renderer>().enabled = false;
+                UnityEngine.GameObject.FindWithTag("iron2").GetComponent<UnityEngine.Renderer>().enabled = true;
             }
         }
     }

@@ -11,29 +11,29 @@ public class RotateObject : UnityEngine.MonoBehaviour
     private UnityEngine.Vector3 playerPos;
     public void Start()
     {
-        if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name.Equals("PlayerCam"))
+        if (gameObject.name.Equals("PlayerCam"))
         {
             // Any other name leaves num at 0, and the camera never rotates.
             num = 1;
         }
-        if (((UnityEngine.Object)((UnityEngine.Component)this).gameObject).name.Equals("HoleCam"))
+        if (gameObject.name.Equals("HoleCam"))
         {
             num = 2;
         }
     }
     public void  Update()
     {
-        if (((UnityEngine.Object)playerObj == null) && (num == 1))
+        if (playerObj == null && num == 1)
         {
             playerObj = UnityEngine.GameObject.FindWithTag("Player");
         }
-        if ((((UnityEngine.Object)holeObj == null)))
+        if (holeObj == null)
         {
             holeObj = UnityEngine.GameObject.FindWithTag("hole");
         }
-        if (((UnityEngine.Object)playerObj != null) && (num == 1))
+        if (playerObj != null && num == 1)
         {
-            ((UnityEngine.Component)this).gameObject.transform.RotateAround(playerObj.transform.position, UnityEngine.Vector3.up, 20 * UnityEngine.Time.deltaTime);
+            gameObject.transform.RotateAround(playerObj.transform.position, UnityEngine.Vector3.up, 20 * UnityEngine.Time.deltaTime);
         }
     }
 }

@@ -36,7 +36,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
     }
     public void  Update()
     {
-        if (((UnityEngine.Object)target == null) && ((UnityEngine.Object)UnityEngine.GameObject.FindWithTag("ball") != null))
+        if (target == null && UnityEngine.GameObject.FindWithTag("ball") != null)
         {
             target = UnityEngine.GameObject.FindWithTag("ball").transform;
         }
@@ -44,7 +44,7 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
     public void  LateUpdate()
     {
         // Unity's bool conversion is also false for destroyed objects.
-        if (!((UnityEngine.Object)target))
+        if (!target)
         {
             return;
         }

@@ -9,7 +9,7 @@ public class WaterMove : UnityEngine.MonoBehaviour
     public float offset;
     public void Start()
     {
-        rend = ((UnityEngine.Renderer)((UnityEngine.Component)this).GetComponent<UnityEngine.Renderer>());
+        rend = GetComponent<UnityEngine.Renderer>();
     }
     public void  Update()
     {
@@ -17,24 +17,24 @@ public class WaterMove : UnityEngine.MonoBehaviour
         {
             if (UnityEngine.PlayerPrefs.GetInt("env") == 1)
             {
-                if (((UnityEngine.Component)this).gameObject.tag == "water")
+                if (gameObject.tag == "water")
                 {
                     // At 60 fps, +0.0005 per frame is 0.03 UV per second. The speed is tied to the
                     // frame rate, not to deltaTime.
                     offset += 0.0005F;
                 }
-                if (((UnityEngine.Component)this).gameObject.tag == "water2")
+                if (gameObject.tag == "water2")
                 {
                     offset -= 0.0005F;
                 }
             }
             if (UnityEngine.PlayerPrefs.GetInt("env") == 2)
             {
-                if (((UnityEngine.Component)this).gameObject.tag == "water")
+                if (gameObject.tag == "water")
                 {
                     offset += 0.002F;
                 }
-                if (((UnityEngine.Component)this).gameObject.tag == "water2")
+                if (gameObject.tag == "water2")
                 {
                     offset += 0.0002F;
                 }

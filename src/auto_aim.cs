@@ -24,7 +24,7 @@ public class auto_aim : UnityEngine.MonoBehaviour
     }
     public void  Update()
     {
-        if ((((UnityEngine.Object)ballObj == null)))
+        if (ballObj == null)
         {
             // This assumes a ball-tagged object exists. FindWithTag returns null otherwise, and
             // the GetComponent call then throws.
@@ -34,7 +34,7 @@ public class auto_aim : UnityEngine.MonoBehaviour
     public void  LateUpdate()
     {
         // target is assigned only in the inspector. When it is empty, this camera never moves.
-        if (!((UnityEngine.Object)target))
+        if (!target)
         {
             return;
         }
