@@ -63,23 +63,22 @@ public class AutoAim : MonoBehaviour
 			{
 				return;
 			}
-			float y = target.eulerAngles.y;
-			float num = target.position.y + height;
-			float y2 = transform.eulerAngles.y;
-			float num2 = transform.position.y;
+			float wantedRotationAngle = target.eulerAngles.y;
+			float wantedHeight = target.position.y + height;
+			float currentRotationAngle = transform.eulerAngles.y;
+			float currentHeight = transform.position.y;
 			// Only yaw is damped; height uses a fixed rate of 1.7 per second instead of
 			// heightDamping.
-			y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
-			num2 = Mathf.Lerp(num2, num, 1.7f * Time.deltaTime);
-			Quaternion quaternion = Quaternion.Euler(0f, y2, 0f);
+			currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+			currentHeight = Mathf.Lerp(currentHeight, wantedHeight, 1.7f * Time.deltaTime);
+			Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 			// The camera sits distance units behind the target along the damped yaw, then only its
 			// height is replaced by the smoothed value.
 			transform.position = target.position;
-			transform.position -= quaternion * Vector3.forward * distance;
-			float num3 = num2;
-			Vector3 vector = transform.position;
-			vector.y = num3;
-			transform.position = vector;
+			transform.position -= currentRotation * Vector3.forward * distance;
+			Vector3 position = transform.position;
+			position.y = currentHeight;
+			transform.position = position;
 			// While no ball is cached or no shot is in flight the camera looks at target_look;
 			// during a shot it follows the ball.
 			if (!ballObj || !ballObj.betShot)

@@ -145,7 +145,7 @@ public class Ball : MonoBehaviour
 			if (hitDone)
 			{
 				lastPos = transform.position;
-				StartCoroutine(addFroce());
+				StartCoroutine(addForce());
 				hitDone = false;
 			}
 			// 2.5 is the threshold both for counting the ball as moving and, below, for treating
@@ -356,7 +356,7 @@ public class Ball : MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator addFroce()
+	public virtual IEnumerator addForce()
 	{
 		GetComponent<Rigidbody>().isKinematic = false;
 		badShot = false;
@@ -365,7 +365,7 @@ public class Ball : MonoBehaviour
 		{
 			asource.PlayOneShot(hitSound, 2f);
 		}
-		Debug.Log("Froce : " + forceCo);
+		Debug.Log("Force : " + forceCo);
 		// Power below 30 is raised to 30 and marked a bad shot, which later suppresses the score
 		// labels.
 		if (forceCo < 30f)
@@ -373,7 +373,7 @@ public class Ball : MonoBehaviour
 			forceCo = 30f;
 			badShot = true;
 		}
-		Debug.Log("Froce : " + forceCo);
+		Debug.Log("Force : " + forceCo);
 		gameObject.GetComponent<Rigidbody>().useGravity = true;
 		if (env == 1)
 		{

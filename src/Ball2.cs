@@ -117,7 +117,7 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		if (hitDone)
 		{
 			lastPos = this.transform.position;
-			StartCoroutine(addFroce());
+			StartCoroutine(addForce());
 			hitDone = false;
 		}
 		// Any speed above 2.5 counts as in flight: the shot is marked active and the controller is
@@ -255,7 +255,7 @@ public class Ball2 : UnityEngine.MonoBehaviour
 	/// Applies the shot force once, then pulses the reset animator flags: on after one second, off
 	/// two seconds later.
 	/// </summary>
-	public virtual IEnumerator  addFroce ()
+	public virtual IEnumerator  addForce ()
 	{
 		badShot = false;
 		ballMove = true;

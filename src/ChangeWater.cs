@@ -26,11 +26,9 @@ public class ChangeWater : MonoBehaviour
 				currentIndex = 0;
 			}
 			// Everything is hidden first so only the chosen water stays active.
-			int i = 0;
-			GameObject[] array = waters;
-			for (int length = array.Length; i < length; i++)
+			foreach (GameObject water in waters)
 			{
-				array[i].SetActiveRecursively(false);
+				water.SetActiveRecursively(false);
 			}
 			waters[currentIndex].SetActiveRecursively(true);
 		}

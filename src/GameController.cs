@@ -702,9 +702,8 @@ public class GameController : MonoBehaviour
 			{
 				// Snaps the drowned ball back to the same height it was spawned at in Start, so
 				// the lost-ball position is not underwater.
-				float a = -0.558f;
 				Vector3 wetPos = tempObj.transform.position;
-				wetPos.y = a;
+				wetPos.y = -0.558f;
 				tempObj.transform.position = wetPos;
 				// A player may keep retrying after a hazard only while the shot count is below par
 				// + 2. At par + 2 or more, a hazard ends the hole with the lose animation instead
@@ -1027,9 +1026,9 @@ public class GameController : MonoBehaviour
 	{
 		// All GUI rects are authored for 1280x800 and scaled to the real screen. On 1920x1080 the
 		// factors are 1.5 and 1.35, so aspect ratio is not preserved.
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		float ratio_width = Screen.width / native_width;
+		float ratio_height = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(ratio_width, ratio_height, 1f));
 		// While an ad is pending nothing is drawn. The matrix is still set first so later frames
 		// are not affected.
 		if (PlayerPrefs.GetInt("isAdsWait") == 1)
@@ -1174,9 +1173,9 @@ public class GameController : MonoBehaviour
 			{
 				alpha2 -= fadeDir * 0.4f * Time.deltaTime;
 				alpha2 = Mathf.Clamp01(alpha2);
-				Color color4 = GUI.color;
-				color4.a = alpha2;
-				GUI.color = color4;
+				Color color = GUI.color;
+				color.a = alpha2;
+				GUI.color = color;
 				GUI.depth = drawDepth;
 				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
 			}
@@ -1187,9 +1186,9 @@ public class GameController : MonoBehaviour
 			// once alpha3 reaches exactly 0.
 			alpha3 -= 0.08f * Time.deltaTime;
 			alpha3 = Mathf.Clamp01(alpha3);
-			Color color7 = GUI.color;
-			color7.a = alpha3;
-			GUI.color = color7;
+			Color color = GUI.color;
+			color.a = alpha3;
+			GUI.color = color;
 			GUI.depth = drawDepth;
 			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
 			if (alpha3 == 0f)
@@ -1774,9 +1773,8 @@ public class GameController : MonoBehaviour
 			// After facing the target with pitch and roll zeroed, the golfer is turned a further
 			// 80 degrees in yaw. This puts the side-on stance to the ball; changing it misaligns
 			// the swing with the aim.
-			float num2 = GameObject.FindWithTag("Player").transform.eulerAngles.y + 80f;
 			angles = GameObject.FindWithTag("Player").transform.eulerAngles;
-			angles.y = num2;
+			angles.y += 80f;
 			GameObject.FindWithTag("Player").transform.eulerAngles = angles;
 			angles = GameObject.FindWithTag("Player").transform.eulerAngles;
 			angles.z = 0f;
@@ -1812,9 +1810,8 @@ public class GameController : MonoBehaviour
 			Vector3 angles2 = GameObject.FindWithTag("Player").transform.eulerAngles;
 			angles2.x = 0f;
 			GameObject.FindWithTag("Player").transform.eulerAngles = angles2;
-			float num5 = GameObject.FindWithTag("Player").transform.eulerAngles.y + 80f;
 			angles2 = GameObject.FindWithTag("Player").transform.eulerAngles;
-			angles2.y = num5;
+			angles2.y += 80f;
 			GameObject.FindWithTag("Player").transform.eulerAngles = angles2;
 			angles2 = GameObject.FindWithTag("Player").transform.eulerAngles;
 			angles2.z = 0f;

@@ -607,12 +607,11 @@ public class GameController2 : MonoBehaviour
             // stays wet; Reset sets it back to true.
             if (ballObj.isWet && goodToGo)
             {
-                float cummYY = 0.244f;
                 Vector3 ballPosVec = tempObj.transform.position;
 
                 // The wet ball is pinned to this height so it does not keep sinking while the
                 // replay camera runs.
-                ballPosVec.y = cummYY;
+                ballPosVec.y = 0.244f;
                 tempObj.transform.position = ballPosVec;
 
                 // The hole is lost once shot reaches par + 2; a water or out-of-bounds ball at
@@ -673,16 +672,16 @@ public class GameController2 : MonoBehaviour
             // does not leave the player floating or buried.
             if (!(ballObj.betShot))
             {
-                var cummYYYY = GameObject.FindWithTag("ball").transform.position.y;
-                var cummXXXX = playerObj.transform.position.x;
-                var cummZZZZ = playerObj.transform.position.z;
-                Vector3 cumV3XXXX;
+                var ballY = GameObject.FindWithTag("ball").transform.position.y;
+                var playerX = playerObj.transform.position.x;
+                var playerZ = playerObj.transform.position.z;
+                Vector3 playerPos;
 
-                cumV3XXXX.y = cummYYYY;
-                cumV3XXXX.x = cummXXXX;
-                cumV3XXXX.z = cummZZZZ;
+                playerPos.y = ballY;
+                playerPos.x = playerX;
+                playerPos.z = playerZ;
 
-                playerObj.transform.position = cumV3XXXX;
+                playerObj.transform.position = playerPos;
             }
 
             if (Input.GetMouseButtonDown(0))
@@ -1693,36 +1692,36 @@ public class GameController2 : MonoBehaviour
             GameObject.FindWithTag("Player").transform.position = GameObject.FindWithTag("resetPos").transform.position;
             GameObject.FindWithTag("Player").transform.eulerAngles = GameObject.FindWithTag("resetPos").transform.eulerAngles;
 
-            float cummY = GameObject.FindWithTag("ball").transform.position.y;
-            float cummX = GameObject.FindWithTag("Player").transform.position.x;
-            float cummZ = GameObject.FindWithTag("Player").transform.position.z;
+            float ballY = GameObject.FindWithTag("ball").transform.position.y;
+            float playerX = GameObject.FindWithTag("Player").transform.position.x;
+            float playerZ = GameObject.FindWithTag("Player").transform.position.z;
 
-            Vector3 cumV3;
+            Vector3 playerPos;
 
-            cumV3.y = cummY;
-            cumV3.x = cummX;
-            cumV3.z = cummZ;
+            playerPos.y = ballY;
+            playerPos.x = playerX;
+            playerPos.z = playerZ;
 
-            GameObject.FindWithTag("Player").transform.position = cumV3;
+            GameObject.FindWithTag("Player").transform.position = playerPos;
 
             GameObject.FindWithTag("Player").transform.LookAt(targetV3);
 
-            var testY = GameObject.FindWithTag("Player").transform.eulerAngles;
-            testY.x = 0;
-            GameObject.FindWithTag("Player").transform.eulerAngles = testY;
+            var facing = GameObject.FindWithTag("Player").transform.eulerAngles;
+            facing.x = 0;
+            GameObject.FindWithTag("Player").transform.eulerAngles = facing;
 
             // The golfer faces the hole and is then turned 80 degrees, standing side-on to the
             // target line; pitch and roll are zeroed so only the yaw stays.
-            var testYF = (GameObject.FindWithTag("Player").transform.eulerAngles.y) + 80;
-            var testYF2 = GameObject.FindWithTag("Player").transform.eulerAngles;
+            var sideYaw = (GameObject.FindWithTag("Player").transform.eulerAngles.y) + 80;
+            var sideOn = GameObject.FindWithTag("Player").transform.eulerAngles;
 
-            testYF2.y = testYF;
+            sideOn.y = sideYaw;
 
-            GameObject.FindWithTag("Player").transform.eulerAngles = testYF2;
+            GameObject.FindWithTag("Player").transform.eulerAngles = sideOn;
 
-            var testZ = GameObject.FindWithTag("Player").transform.eulerAngles;
-            testZ.z = 0;
-            GameObject.FindWithTag("Player").transform.eulerAngles = testZ;
+            var upright = GameObject.FindWithTag("Player").transform.eulerAngles;
+            upright.z = 0;
+            GameObject.FindWithTag("Player").transform.eulerAngles = upright;
 
             if (GameObject.FindWithTag("PPP") != null)
             {
@@ -1751,34 +1750,34 @@ public class GameController2 : MonoBehaviour
             GameObject.FindWithTag("Player").transform.position = GameObject.FindWithTag("resetPos").transform.position;
             GameObject.FindWithTag("Player").transform.eulerAngles = GameObject.FindWithTag("resetPos").transform.eulerAngles;
 
-            float cummY = GameObject.FindWithTag("ball").transform.position.y;
-            float cummX = GameObject.FindWithTag("Player").transform.position.x;
-            float cummZ = GameObject.FindWithTag("Player").transform.position.z;
+            float ballY = GameObject.FindWithTag("ball").transform.position.y;
+            float playerX = GameObject.FindWithTag("Player").transform.position.x;
+            float playerZ = GameObject.FindWithTag("Player").transform.position.z;
 
-            Vector3 cumV3;
+            Vector3 playerPos;
 
-            cumV3.y = cummY;
-            cumV3.x = cummX;
-            cumV3.z = cummZ;
+            playerPos.y = ballY;
+            playerPos.x = playerX;
+            playerPos.z = playerZ;
 
-            GameObject.FindWithTag("Player").transform.position = cumV3;
+            GameObject.FindWithTag("Player").transform.position = playerPos;
 
             GameObject.FindWithTag("Player").transform.LookAt(targetV3);
 
-            var testY = GameObject.FindWithTag("Player").transform.eulerAngles;
-            testY.x = 0;
-            GameObject.FindWithTag("Player").transform.eulerAngles = testY;
+            var facing = GameObject.FindWithTag("Player").transform.eulerAngles;
+            facing.x = 0;
+            GameObject.FindWithTag("Player").transform.eulerAngles = facing;
 
-            var testYF = (GameObject.FindWithTag("Player").transform.eulerAngles.y) + 80;
-            var testYF2 = GameObject.FindWithTag("Player").transform.eulerAngles;
+            var sideYaw = (GameObject.FindWithTag("Player").transform.eulerAngles.y) + 80;
+            var sideOn = GameObject.FindWithTag("Player").transform.eulerAngles;
 
-            testYF2.y = testYF;
+            sideOn.y = sideYaw;
 
-            GameObject.FindWithTag("Player").transform.eulerAngles = testYF2;
+            GameObject.FindWithTag("Player").transform.eulerAngles = sideOn;
 
-            var testZ = GameObject.FindWithTag("Player").transform.eulerAngles;
-            testZ.z = 0;
-            GameObject.FindWithTag("Player").transform.eulerAngles = testZ;
+            var upright = GameObject.FindWithTag("Player").transform.eulerAngles;
+            upright.z = 0;
+            GameObject.FindWithTag("Player").transform.eulerAngles = upright;
 
             ballObj.isWet = false;
             ballObj.outBound = false;

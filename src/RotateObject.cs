@@ -5,7 +5,7 @@ using System;
 [Serializable]
 public class RotateObject : UnityEngine.MonoBehaviour
 {
-    private int num;
+    private int role;
     private UnityEngine.GameObject holeObj;
     private UnityEngine.GameObject playerObj;
     private UnityEngine.Vector3 playerPos;
@@ -13,17 +13,17 @@ public class RotateObject : UnityEngine.MonoBehaviour
     {
         if (gameObject.name.Equals("PlayerCam"))
         {
-            // Any other name leaves num at 0, and the camera never rotates.
-            num = 1;
+            // Any other name leaves role at 0, and the camera never rotates.
+            role = 1;
         }
         if (gameObject.name.Equals("HoleCam"))
         {
-            num = 2;
+            role = 2;
         }
     }
     public void  Update()
     {
-        if (playerObj == null && num == 1)
+        if (playerObj == null && role == 1)
         {
             playerObj = UnityEngine.GameObject.FindWithTag("Player");
         }
@@ -31,7 +31,7 @@ public class RotateObject : UnityEngine.MonoBehaviour
         {
             holeObj = UnityEngine.GameObject.FindWithTag("hole");
         }
-        if (playerObj != null && num == 1)
+        if (playerObj != null && role == 1)
         {
             gameObject.transform.RotateAround(playerObj.transform.position, UnityEngine.Vector3.up, 20 * UnityEngine.Time.deltaTime);
         }

@@ -60,10 +60,9 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
         UnityEngine.Quaternion currentRotation = UnityEngine.Quaternion.Euler(0, currentRotationAngle, 0);
         transform.position = target.position;
         transform.position -= currentRotation * UnityEngine.Vector3.forward * distance;
-        Single temp = currentHeight;
-        UnityEngine.Vector3 temp1 = transform.position;
-        temp1.y = temp;
-        transform.position = temp1;
+        UnityEngine.Vector3 position = transform.position;
+        position.y = currentHeight;
+        transform.position = position;
         transform.LookAt(target);
     }
     public void  OnTriggerStay(UnityEngine.Collider other)

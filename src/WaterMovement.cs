@@ -19,16 +19,14 @@ public class WaterMovement : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Time.time;
 		// The offset ping-pongs between 0 and 15 (100 × 0.15), so at speed 0.7 it takes about 143
 		// seconds to sweep one way before reversing.
-		float num2 = Mathf.PingPong(num * speed, 100f) * 0.15f;
-		gameObject.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(num2, num2);
+		float offset = Mathf.PingPong(Time.time * speed, 100f) * 0.15f;
+		gameObject.GetComponent<Renderer>().material.mainTextureOffset = new Vector2(offset, offset);
 		// Alpha and wave scale are reapplied every frame, so inspector changes take effect while
 		// running.
-		float num3 = alpha;
 		Color color = gameObject.GetComponent<Renderer>().material.color;
-		color.a = num3;
+		color.a = alpha;
 		gameObject.GetComponent<Renderer>().material.color = color;
 		gameObject.GetComponent<Renderer>().material.mainTextureScale = new Vector2(waveScale, waveScale);
 	}

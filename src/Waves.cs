@@ -12,7 +12,7 @@ public class Waves : MonoBehaviour
 
 	private Mesh mesh;
 
-	private Vector3[] height;
+	private Vector3[] baseVertices;
 
 	public Waves()
 	{
@@ -30,21 +30,21 @@ public class Waves : MonoBehaviour
 	{
 		// The base vertices are captured once, so each frame's wave is computed from the rest
 		// shape rather than stacking on the previous frame.
-		if (height == null)
+		if (baseVertices == null)
 		{
-			height = mesh.vertices;
+			baseVertices = mesh.vertices;
 		}
-		Vector3[] array = new Vector3[height.Length];
-		for (int i = 0; i < array.Length; i++)
+		Vector3[] vertices = new Vector3[baseVertices.Length];
+		for (int i = 0; i < vertices.Length; i++)
 		{
-			Vector3 vector = height[i];
+			Vector3 vertex = baseVertices[i];
 			// Adding x, y and z to the phase offsets neighbouring vertices so the sine forms a
 			// travelling wave; scale is its amplitude.
-			vector.y += Mathf.Sin(Time.time * speed + height[i].x + height[i].y + height[i].z) * scale;
-			vector.y += Mathf.PerlinNoise(height[i].x, height[i].y + Mathf.Sin(Time.time * 0.1f)) * power;
-			array[i] = vector;
+			vertex.y += Mathf.Sin(Time.time * speed + baseVertices[i].x + baseVertices[i].y + baseVertices[i].z) * scale;
+			vertex.y += Mathf.PerlinNoise(baseVertices[i].x, baseVertices[i].y + Mathf.Sin(Time.time * 0.1f)) * power;
+			vertices[i] = vertex;
 		}
-		mesh.vertices = array;
+		mesh.vertices = vertices;
 		// Normals must follow the moved vertices or lighting stays flat.
 		mesh.RecalculateNormals();
 	}
