@@ -67,11 +67,11 @@ public class Ball2 : UnityEngine.MonoBehaviour
 			{
 				// A drag only counts once the pointer has moved more than 10 pixels right of where
 				// the press started; smaller moves leave the aim unchanged.
-				if (!(fPositionX <= iPositionX) && !(fPositionX <= (iPositionX + 10)))
+				if (fPositionX > iPositionX && fPositionX > iPositionX + 10)
 				{
 					// Right drags stop turning the aim once its local yaw reaches 198 degrees, so
 					// the aim stays inside the 158 to 198 band.
-					if (!(UnityEngine.GameObject.FindWithTag("PPP").transform.localEulerAngles.y >= 198))
+					if (UnityEngine.GameObject.FindWithTag("PPP").transform.localEulerAngles.y < 198)
 					{
 						// Turn speed scales with drag distance: a 50 pixel drag turns 50 / 2.5 =
 						// 20 degrees per second about the ball.
@@ -81,11 +81,11 @@ public class Ball2 : UnityEngine.MonoBehaviour
 				}
 				// Mirror of the right-drag rule: the pointer must be more than 10 pixels left of
 				// the press point.
-				if (!(fPositionX >= iPositionX) && !(fPositionX >= (iPositionX - 10)))
+				if (fPositionX < iPositionX && fPositionX < iPositionX - 10)
 				{
 					// Left drags stop once the local yaw falls to 158 degrees, the lower edge of
 					// the aiming band.
-					if (!(UnityEngine.GameObject.FindWithTag("PPP").transform.localEulerAngles.y <= 158))
+					if (UnityEngine.GameObject.FindWithTag("PPP").transform.localEulerAngles.y > 158)
 					{
 						UnityEngine.GameObject.FindWithTag("PPP").transform.RotateAround(this.gameObject.transform.position, -(UnityEngine.Vector3.up), ((iPositionX - fPositionX) / 2.5F) * UnityEngine.Time.deltaTime);
 						UnityEngine.Debug.Log("right");
@@ -122,7 +122,7 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		}
 		// Any speed above 2.5 counts as in flight: the shot is marked active and the controller is
 		// told the ball is moving.
-		if (!(this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude <= 2.5F))
+		if (this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude > 2.5F)
 		{
 			betShot = true;
 			ballMove = true;
@@ -134,7 +134,7 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		// Once an active shot slows to 2.5 or below the ball is stopped dead, so it never creeps
 		// at low speed.
 		if (betShot)
-		if (!(this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude > 2.5F))
+		if (this.GetComponent<UnityEngine.Rigidbody>().velocity.magnitude <= 2.5F)
 		{
 			UnityEngine.Debug.Log("Applying force");
 			this.GetComponent<UnityEngine.Rigidbody>().velocity = UnityEngine.Vector3.zero;
@@ -262,7 +262,7 @@ public class Ball2 : UnityEngine.MonoBehaviour
 		asource.PlayOneShot(hitSound, 1);
 		// Power below 5 is treated as a weak shot: the force is raised to 5, and on the first
 		// course's long clubs only a small push is applied.
-		if (!(forceCo >= 5))
+		if (forceCo < 5)
 		{
 			forceCo = 5;
 			badShot = true;

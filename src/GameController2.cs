@@ -298,8 +298,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -327,8 +327,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -354,8 +354,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -380,8 +380,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -406,8 +406,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -432,8 +432,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -457,8 +457,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -484,8 +484,8 @@ public class GameController2 : MonoBehaviour
             flag6.SetActive(false);
             flag9.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -510,8 +510,8 @@ public class GameController2 : MonoBehaviour
             flag8.SetActive(false);
             flag6.SetActive(false);
 
-            GameObject player = GameObject.FindWithTag("Player") as GameObject;
-            GameObject resetPos = GameObject.FindWithTag("resetPos") as GameObject;
+            GameObject player = GameObject.FindWithTag("Player");
+            GameObject resetPos = GameObject.FindWithTag("resetPos");
 
             player.transform.position = resetPos.transform.position;
             player.transform.rotation = resetPos.transform.rotation;
@@ -828,7 +828,7 @@ public class GameController2 : MonoBehaviour
                         {
                             // The shot is treated as finished only after the ball has slowed under
                             // 1 unit per second and is not in water.
-                            if (!(tempObj.GetComponent<Rigidbody>().velocity.magnitude >= 1) && !ballObj.isWet)
+                            if (tempObj.GetComponent<Rigidbody>().velocity.magnitude < 1 && !ballObj.isWet)
                             {
                                 if(!ROTrig2 && !ROTrig && !isRO)
                                 { 
@@ -1038,7 +1038,7 @@ public class GameController2 : MonoBehaviour
                         // falls while held.
                         if (!barDown)
                         {
-                            if (!(barH <= 449))
+                            if (barH > 449)
                             {
                                 barH -= 3;
                                 barPosH += 3;
@@ -1047,7 +1047,7 @@ public class GameController2 : MonoBehaviour
 
                         if (barDown)
                         {
-                            if (!(barH >= 770))
+                            if (barH < 770)
                             {
                                 barH += 3;
                                 barPosH -= 3;
