@@ -1167,7 +1167,7 @@ public class GameController : MonoBehaviour
 				color.a = alpha;
 				GUI.color = color;
 				GUI.depth = drawDepth;
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
+				GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), fadeTexture);
 			}
 			if (fadeOut)
 			{
@@ -1177,7 +1177,7 @@ public class GameController : MonoBehaviour
 				color.a = alpha2;
 				GUI.color = color;
 				GUI.depth = drawDepth;
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
+				GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), fadeTexture);
 			}
 		}
 		if (startFadeBool)
@@ -1190,7 +1190,7 @@ public class GameController : MonoBehaviour
 			color.a = alpha3;
 			GUI.color = color;
 			GUI.depth = drawDepth;
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), fadeTexture);
 			if (alpha3 == 0f)
 			{
 				startFadeBool = false;
@@ -1242,7 +1242,7 @@ public class GameController : MonoBehaviour
 		}
 		if (stickSel)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), transBG);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), transBG);
 			if (!isWood && !isIron && !isPutter)
 			{
 				GUI.DrawTexture(new Rect(350f, 260f, 591f, 239f), stickBG);
@@ -1477,11 +1477,11 @@ public class GameController : MonoBehaviour
 		}
 		if (blackOut)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), fadeTexture);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), fadeTexture);
 		}
 		if (isGP && !isGO && !isRO)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), transBG);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), transBG);
 			GUI.DrawTexture(new Rect(0f, 330f, 1280f, 156f), pauseBG);
 			if (GUI.Button(new Rect(827f, 360f, 99f, 94f), string.Empty, menuBtn))
 			{
@@ -1508,7 +1508,7 @@ public class GameController : MonoBehaviour
 				GetComponent<AudioSource>().PlayOneShot(lose);
 				audioTrig = false;
 			}
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), transBG);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), transBG);
 			GUI.DrawTexture(new Rect(0f, 330f, 1280f, 156f), GOBG);
 			if (GUI.Button(new Rect(827f, 360f, 99f, 94f), string.Empty, menuBtn))
 			{
@@ -1541,7 +1541,7 @@ public class GameController : MonoBehaviour
 			}
 			if (!levelUnlocked)
 			{
-				if (GUI.Button(new Rect(0f, 0f, 1280f, 800f), string.Empty, scoreCard) && nextTrig)
+				if (GUI.Button(new Rect(0f, 0f, native_width, native_height), string.Empty, scoreCard) && nextTrig)
 				{
 					// Stages 1 and 2 advance to the next hole of the same scene. The stage pref is
 					// written after LoadLevel is requested, which takes effect only after this
@@ -1631,7 +1631,7 @@ public class GameController : MonoBehaviour
 			}
 			if (levelUnlocked && !loading)
 			{
-				GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), transBG);
+				GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), transBG);
 				GUI.DrawTexture(new Rect(0f, 330f, 1280f, 156f), levelUnlockBG);
 				if (GUI.Button(new Rect(917f, 360f, 99f, 94f), string.Empty, unlockMenuBtn))
 				{
@@ -1651,7 +1651,7 @@ public class GameController : MonoBehaviour
 		}
 		if (loading)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), loadingBG);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), loadingBG);
 		}
 		if (holeLab && !isGP)
 		{

@@ -1103,7 +1103,7 @@ public class GameController2 : MonoBehaviour
                 guiColor.a = alpha;
                 GUI.color = guiColor;
                 GUI.depth = drawDepth;
-                GUI.DrawTexture(new Rect(0, 0, 1280, 800), fadeTexture);
+                GUI.DrawTexture(new Rect(0, 0, native_width, native_height), fadeTexture);
             }
 
             if (fadeOut)
@@ -1115,7 +1115,7 @@ public class GameController2 : MonoBehaviour
                 guiColor.a = alpha2;
                 GUI.color = guiColor;
                 GUI.depth = drawDepth;
-                GUI.DrawTexture(new Rect(0, 0, 1280, 800), fadeTexture);
+                GUI.DrawTexture(new Rect(0, 0, native_width, native_height), fadeTexture);
             }
         }
 
@@ -1128,7 +1128,7 @@ public class GameController2 : MonoBehaviour
             guiColor.a = alpha3;
             GUI.color = guiColor;
             GUI.depth = drawDepth;
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), fadeTexture);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), fadeTexture);
 
             if (alpha3 == 0) startFadeBool = false;
         }
@@ -1171,7 +1171,7 @@ public class GameController2 : MonoBehaviour
 
         if (stickSel)
         {
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), transBG);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), transBG);
             if (!isWood && !isIron && !isPutter)
             {
                 GUI.DrawTexture(new Rect(350, 260, 591, 239), stickBG);
@@ -1419,13 +1419,13 @@ public class GameController2 : MonoBehaviour
         }
 
         if(blackOut)
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), fadeTexture);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), fadeTexture);
 
         if (isGP)
         {
             if (!isGO && !isRO)
             {
-                GUI.DrawTexture(new Rect(0, 0, 1280, 800), transBG);
+                GUI.DrawTexture(new Rect(0, 0, native_width, native_height), transBG);
                 GUI.DrawTexture(new Rect(0, 330, 1280, 156), pauseBG);
 
                 if (GUI.Button(new Rect(827, 360, 99, 94), string.Empty, menuBtn))
@@ -1454,7 +1454,7 @@ public class GameController2 : MonoBehaviour
               audioTrig=false;
             }
 
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), transBG);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), transBG);
 
             GUI.DrawTexture(new Rect(0, 330, 1280, 156), GOBG);
 
@@ -1497,7 +1497,7 @@ public class GameController2 : MonoBehaviour
 
             if (!gameEnd)
             {
-                if (GUI.Button(new Rect(0, 0, 1280, 800), string.Empty, scoreCard))
+                if (GUI.Button(new Rect(0, 0, native_width, native_height), string.Empty, scoreCard))
                     {
                     if (nextTrig)
                     {
@@ -1555,7 +1555,7 @@ public class GameController2 : MonoBehaviour
 
             if (gameEnd && !loading)
             {
-                GUI.DrawTexture(new Rect(0, 0, 1280, 800), transBG);
+                GUI.DrawTexture(new Rect(0, 0, native_width, native_height), transBG);
                 GUI.DrawTexture(new Rect(0, 330, 1280, 230), congrats);
 
                 if (GUI.Button(new Rect(917, 400, 99, 94), string.Empty, unlockMenuBtn))
@@ -1580,7 +1580,7 @@ public class GameController2 : MonoBehaviour
         }
 
         if(loading)
-            GUI.DrawTexture(new Rect(0, 0, 1280, 800), loadingBG);
+            GUI.DrawTexture(new Rect(0, 0, native_width, native_height), loadingBG);
 
         if(holeLab)
         {

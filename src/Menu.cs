@@ -123,7 +123,7 @@ public class Menu : UnityEngine.MonoBehaviour
         // Title screen. It shows only when no other screen is active.
         if (!isPlay && !isQuit && !loading)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1280, 800), BG);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, native_width, native_height), BG);
             // Play also selects the character tab, so the first setup screen shows the name field
             // and character picker.
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(320, 680, 298, 80), "", playBtn))
@@ -354,7 +354,7 @@ public class Menu : UnityEngine.MonoBehaviour
         // depend on the other flags.
         if (isQuit)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1280, 800), transBG);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, native_width, native_height), transBG);
             UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 330, 1280, 156), QuitBG);
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(949, 360, 99, 94), "", yesBtn))
             {
@@ -369,7 +369,7 @@ public class Menu : UnityEngine.MonoBehaviour
         // The loading picture gives way to the quit dialog, which stops the wait until No.
         if (loading && !isQuit)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, 1280, 800), loadingBG);
+            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, native_width, native_height), loadingBG);
         }
     }
     /// <summary>
