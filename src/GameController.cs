@@ -465,7 +465,7 @@ public class GameController : MonoBehaviour
 
 	public bool startFadeBool = true;
 
-	private AutoAim sm;
+	private AutoAim autoAim;
 
 	public bool indiStat;
 
@@ -520,7 +520,7 @@ public class GameController : MonoBehaviour
 			OOBCount = new int[9];
 			PlayerPrefs.SetInt("menuLaunch", 1);
 		}
-		sm = (AutoAim)GameObject.Find("Main Camera").GetComponent(typeof(AutoAim));
+		autoAim = (AutoAim)GameObject.Find("Main Camera").GetComponent(typeof(AutoAim));
 		GameObject.FindWithTag("MainCamera").AddComponent(typeof(Skybox));
 		strictOne = true;
 		goodToGo = true;

@@ -196,7 +196,7 @@ public class GameController2 : MonoBehaviour
 
     public GameObject ads_;
 
-    AutoAim sm;
+    AutoAim autoAim;
 
     // Use this for initialization
 	public virtual void Start ()
@@ -223,7 +223,7 @@ public class GameController2 : MonoBehaviour
             PlayerPrefs.SetInt("menuLaunch", 1);
         }
 
-        sm = (AutoAim)GameObject.Find("Main Camera").GetComponent(typeof(AutoAim));
+        autoAim = (AutoAim)GameObject.Find("Main Camera").GetComponent(typeof(AutoAim));
 
         // Gravity is set well above the default so the ball's flight matches the force values used
         // here.

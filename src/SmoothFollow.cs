@@ -29,10 +29,10 @@ public class SmoothFollow : UnityEngine.MonoBehaviour
         UnityEngine.GameObject.FindWithTag("MainCamera").transform.LookAt(UnityEngine.GameObject.FindWithTag("flag").transform.position);
         UnityEngine.GameObject.FindWithTag("Player").transform.position = UnityEngine.GameObject.FindWithTag("resetPos").transform.position;
         UnityEngine.GameObject.FindWithTag("Player").transform.rotation = UnityEngine.GameObject.FindWithTag("resetPos").transform.rotation;
-        float temp = UnityEngine.GameObject.FindWithTag("ball").transform.position.y;
-        UnityEngine.Vector3 ball1 = UnityEngine.GameObject.FindWithTag("ball").transform.position;
-        ball1.y = temp;
-        UnityEngine.GameObject.FindWithTag("ball").transform.position = ball1;
+        float ballHeight = UnityEngine.GameObject.FindWithTag("ball").transform.position.y;
+        UnityEngine.Vector3 ballPos = UnityEngine.GameObject.FindWithTag("ball").transform.position;
+        ballPos.y = ballHeight;
+        UnityEngine.GameObject.FindWithTag("ball").transform.position = ballPos;
     }
     public void  Update()
     {
